@@ -1,0 +1,3 @@
+using UnityEngine;
+
+public enum AN_InAppType  {Consumable, NonConsumable, Subscription}

@@ -1,0 +1,9 @@
+using UnityEngine;
+
+public class DesligaItensVitoriaDNF : MonoBehaviour 
+{
+	
+	void Start(){}
+	
+	void Update(){}
+}
