@@ -1,0 +1,3 @@
+// o namespace do jogo RSE, que MenuCampeonato e MenuEscolheCat importam
+namespace RSE {
+}

@@ -1,0 +1,34 @@
+// Test helper: a fresh engine with the real scenes, driven by the host's own commands.
+using System.Collections.Generic;
+using System.Linq;
+using UnityEngine;
+using Xunit;
+
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+public class Jogo
+{
+	readonly Comandos comandos = new Comandos();
+
+	// demo: the unpaid-game marker that the host creates at every start
+	public Jogo(string cena, bool demo = false)
+	{
+		Engine.Reinicia();
+		Cenas.Registra();
+		if (demo) Object.DontDestroyOnLoad(new GameObject("kasjdhfuiKhdfaiUGIsdafa"));
+		Run("load " + cena);
+	}
+
+	// the output of the commands, with the events the game wrote meanwhile
+	public string Run(params string[] linhas)
+	{
+		int antes = Engine.Eventos.Count;
+		List<string> saida = new List<string>();
+		foreach (string l in linhas) saida.AddRange(comandos.Executa(l));
+		return string.Join("\n", Engine.Eventos.Skip(antes).Concat(saida));
+	}
+
+	public string Show() { return Run("show"); }
+	public string Get(string obj, string comp, string membro) { return Run("get " + obj + " " + comp + " " + membro).Split(" = ").Last(); }
+	public string Cena { get { return Engine.Cena; } }
+}
