@@ -1,5 +1,5 @@
-// The host's commands (DESIGN.md): each line is one command; input commands run one frame, in which
-// the game takes that input. Returns what `show`, `prefs` and `get` print; the game's own events
+// The host's commands (DESIGN.md): each line is one command; an input command runs the frame that
+// takes the input and one more, so that `show` then sees what it did. Returns what `show`, `prefs` and `get` print; the game's own events
 // (scene loads, logs, sounds, URLs, quit) reach Engine.Saida as they happen.
 using System;
 using System.Collections;
@@ -25,16 +25,23 @@ public class Comandos
 				case "load": Engine.Carrega(resto); Engine.Quadro(); break;
 				case "frames": Engine.Quadros(int.Parse(resto, ci)); break;
 				case "wait": Engine.Espera(float.Parse(resto, ci)); break;
-				case "click": Engine.Clica(resto); Engine.Quadro(); break;
-				case "type": Engine.Digita(resto); Engine.Quadro(); break;
-				case "slide": Engine.Desliza(float.Parse(resto, ci)); Engine.Quadro(); break;
-				case "key": Engine.Tecla(Enum.Parse<KeyCode>(resto)); Engine.Quadro(); break;
-				case "touch": Engine.Toca(float.Parse(p[1], ci), float.Parse(p[2], ci)); Engine.Quadro(); break;
-				case "tilt": Engine.Inclina(float.Parse(resto, ci)); Engine.Quadro(); break;
+				case "click": Engine.Clica(resto); Engine.Quadros(2); break;
+				case "type": Engine.Digita(resto); Engine.Quadros(2); break;
+				case "slide": Engine.Desliza(float.Parse(resto, ci)); Engine.Quadros(2); break;
+				case "key": Engine.Tecla(Enum.Parse<KeyCode>(resto)); Engine.Quadros(2); break;
+				case "touch":
+					// the finger stays down in both frames: two touches in a row make a swipe
+					for (int i = 0; i < 2; i++)
+					{
+						Engine.Toca(float.Parse(p[1], ci), float.Parse(p[2], ci));
+						Engine.Quadro();
+					}
+					break;
+				case "tilt": Engine.Inclina(float.Parse(resto, ci)); Engine.Quadros(2); break;
 				case "send":
 					if (p.Count > 3) Objeto(p[1]).SendMessage(p[2], p[3]);
 					else Objeto(p[1]).SendMessage(p[2]);
-					Engine.Quadro();
+					Engine.Quadros(2);
 					break;
 				case "set":
 					Membro(p[1], p[2], p[3], out object alvo, out MemberInfo m);

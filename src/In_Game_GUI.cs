@@ -169,6 +169,10 @@ public class In_Game_GUI : MonoBehaviour
 			}
 		}
 	
+		if (raceOver == 0 && stat.GetCurrentCarEndRace ()) {
+			raceOver = 1;
+		}
+
 		if (!souNovo) {
 		
 			if (raceOver == 1) {

@@ -11,7 +11,11 @@ public class Loading : MonoBehaviour {
 	void Start () {
 
 		Screen.sleepTimeout = SleepTimeout.NeverSleep;
-		sceneToLoad = PlayerPrefs.GetString ("sctlRSE");
+		sceneToLoad = PlayerPrefs.GetString ("sctl");
+		if (sceneToLoad == string.Empty) {
+			sceneToLoad = PlayerPrefs.GetString ("sctlRSE");
+		}
+		PlayerPrefs.SetString ("sctl", string.Empty);
 		Time.timeScale = 1;
 		Application.LoadLevelAsync(sceneToLoad);
 	}

@@ -557,7 +557,7 @@ public class Menu_Novo_DORVENIX : MonoBehaviour
         GUILayout.BeginHorizontal();
         GUILayout.Space(15);
         GUILayout.Label("Show speed as:  ");
-        if (veloTog[0] = GUILayout.Toggle(veloTog[0], "MPH"))
+        if (veloTog[0] = GUILayout.Toggle(veloTog[0], "KPH"))
         {
             veloTog[1] = false;
             if (contVelo != 0)
@@ -568,7 +568,7 @@ public class Menu_Novo_DORVENIX : MonoBehaviour
             }
         }
         GUILayout.Space(70);
-        if (veloTog[1] = GUILayout.Toggle(veloTog[1], "KPH"))
+        if (veloTog[1] = GUILayout.Toggle(veloTog[1], "MPH"))
         {
             veloTog[0] = false;
             if (contVelo != 1)
