@@ -10,12 +10,13 @@ public class Jogo
 {
 	readonly Comandos comandos = new Comandos();
 
-	// demo: the unpaid-game marker that the host creates at every start
-	public Jogo(string cena, bool demo = false)
+	// demo: the unpaid-game marker that the host creates at every start; antes: prefs set before the load
+	public Jogo(string cena, bool demo = false, System.Action antes = null)
 	{
 		Engine.Reinicia();
 		Cenas.Registra();
 		if (demo) Object.DontDestroyOnLoad(new GameObject("kasjdhfuiKhdfaiUGIsdafa"));
+		antes?.Invoke();
 		Run("load " + cena);
 	}
 
@@ -31,4 +32,7 @@ public class Jogo
 	public string Show() { return Run("show"); }
 	public string Get(string obj, string comp, string membro) { return Run("get " + obj + " " + comp + " " + membro).Split(" = ").Last(); }
 	public string Cena { get { return Engine.Cena; } }
+
+	// what `prefs KEY` prints after the key: type and value, or (none)
+	public string Pref(string chave) { return Run("prefs " + chave).Substring(chave.Length + 1); }
 }
