@@ -60,9 +60,9 @@ public class Comandos
 				default: return new List<string> { "unknown command: " + p[0] };
 			}
 		}
-		catch (Exception e) when (!(e is TargetInvocationException))
+		catch (Exception e)
 		{
-			return new List<string> { "host: " + e.Message };
+			return new List<string> { "host: " + (e.InnerException ?? e).Message };
 		}
 		return new List<string>();
 	}
@@ -89,6 +89,9 @@ public class Comandos
 		if (v is string s) return s;
 		if (v is IEnumerable lista) return "[" + string.Join(", ", lista.Cast<object>().Select(Texto)) + "]";
 		if (v is IFormattable n) return n.ToString(null, CultureInfo.InvariantCulture);
+		// an inspector class (e.g. driverSettings[0]): its public fields
+		if (v != null && !(v is UnityEngine.Object) && v.GetType().IsSerializable && !v.GetType().IsPrimitive)
+			return "{" + string.Join(", ", v.GetType().GetFields().Select(f => f.Name + "=" + Texto(f.GetValue(v)))) + "}";
 		return v == null ? "null" : v.ToString();
 	}
 }

@@ -27,7 +27,10 @@ public static partial class Cenas
 		Novo("EZReplayManager").AddComponent<EZReplayManager>();
 		Novo("ReplayStarter").AddComponent<StartRecordReplay>();
 		for (int i = 1; i <= 2; i++) Novo("Atalho" + i).AddComponent<TriggerCortaCaminho>();
-		Novo("LastManManager").AddComponent<LastManManager>().pos = Varios("Parque", 12);
+		// the parking places of the last-man-standing eliminated cars, one beside the next
+		GameObject[] parque = Varios("Parque", 12);
+		for (int i = 0; i < parque.Length; i++) parque[i].transform.position = new Vector3(-40f, 0f, 10f * i);
+		Novo("LastManManager").AddComponent<LastManManager>().pos = parque;
 
 		In_Game_GUI jogo = Novo("In_Game_GUI").AddComponent<In_Game_GUI>();
 		Menu_Game_IN pausa = Novo("Menu_Game_IN").AddComponent<Menu_Game_IN>();
@@ -75,8 +78,8 @@ public static partial class Cenas
 		f.pontosCorrida = new[] { 20, 17, 15, 13, 11, 10, 9, 8, 7, 6, 5, 4 };
 		f.startTheRace = Novo("StartTheRace", raiz);
 		f.startLights = Novo("StartLights", raiz);
-		f.luzesVermelhas = Varios("LuzVermelha", 3, f.startLights);
-		f.luzesVerdes = Varios("LuzVerde", 2, f.startLights);
+		f.luzesVermelhas = Varios("LuzVermelha", 3, f.startLights, false);
+		f.luzesVerdes = Varios("LuzVerde", 2, f.startLights, false);
 
 		ShowAtalhoMessage aviso = Novo("WarningAtalho", raiz).AddComponent<ShowAtalhoMessage>();
 		aviso.dnfMessage = Novo("DnfMessage", raiz);
@@ -106,7 +109,8 @@ public static partial class Cenas
 		carro.AddComponent<Arcader>();
 		carro.AddComponent<Rigidbody>();
 		carro.AddComponent<Collider>();
-		for (int i = 0; i < 4; i++) Novo("Roda" + i, carro).AddComponent<IRDSWheel>();
+		// the four wheels (on the car itself, so that `get DRIVER IRDSWheel grip` reaches each car's)
+		for (int i = 0; i < 4; i++) carro.AddComponent<IRDSWheel>();
 
 		GameObject volante = Novo("Volante", carro);
 		Novo("VolanteModelo", volante).AddComponent<VolanteIndy>();
@@ -119,9 +123,10 @@ public static partial class Cenas
 		carro.AddComponent<novoLigaInterior>().objetos = interior;
 
 		Vacuo vacuo = carro.AddComponent<Vacuo>();
-		vacuo.vetorInicial = new Vector3(0.30f, 0.60f, 0.90f);
-		vacuo.vetorVacuo = new Vector3(0.15f, 0.30f, 0.45f);
-		vacuo.VetorIA = new[] { new Vector3(0.40f, 0.70f, 1.00f), new Vector3(0.35f, 0.65f, 0.95f), new Vector3(0.28f, 0.55f, 0.85f) };
+		// drag coefficients (distinct at the one decimal that `get` prints): the player's, in a draft, the AI's by difficulty
+		vacuo.vetorInicial = new Vector3(0.3f, 0.6f, 0.9f);
+		vacuo.vetorVacuo = new Vector3(0.1f, 0.3f, 0.5f);
+		vacuo.VetorIA = new[] { new Vector3(0.5f, 0.8f, 1.1f), new Vector3(0.4f, 0.7f, 1.0f), new Vector3(0.2f, 0.5f, 0.8f) };
 		carro.AddComponent<ProximitySensor>().alcance = 8f;
 
 		// the rev gauges of the two car packages, and the needle that follows the first
@@ -134,7 +139,8 @@ public static partial class Cenas
 			Define(ponteiros[i], "posMax", 120f);
 			Define(ponteiros[i], "qual", 2);
 		}
-		Novo("Agulha", carro).AddComponent<PosicionaPonteiro>().cuboPonteiro = ((Ponteiro)ponteiros[0]).cuboPonteiro;
+		// the needle is part of the first gauge (hidden with it on the computer's cars)
+		Novo("Agulha", ((Ponteiro)ponteiros[0]).ponteiro).AddComponent<PosicionaPonteiro>().cuboPonteiro = ((Ponteiro)ponteiros[0]).cuboPonteiro;
 		Dorvenix_LoD lod = carro.AddComponent<Dorvenix_LoD>();
 		lod.objetosFull = new[] { Novo("CarroFull", carro) };
 		lod.objetosLod = new[] { Novo("CarroLod", carro) };

@@ -63,6 +63,7 @@ public static partial class Cenas
 	static void QuickRace()
 	{
 		GameObject go = MenuDeCorrida<QuickRace_Menu>("QuickRaceMenu", new[] { "Daytona", "Talladega", "Richmond" }, new[] { 5, 5, 8 });
+		go.GetComponent<QuickRace_Menu>().gSkin = Skin("gSkin");
 		EscolheVeiculo(go, true);
 	}
 

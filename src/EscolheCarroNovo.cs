@@ -81,6 +81,15 @@ public class EscolheCarroNovo : MonoBehaviour {
 	}
 
 	public void Inicia_Corrida(){
+		//QuickRaceNovo pode chamar antes do Start deste
+		if(loadedSettings == null){
+			loadedSettings = FindObjectOfType(typeof(IRDSLevelLoadVariables)) as IRDSLevelLoadVariables;
+		}
+		//como os outros menus que comecam a corrida, para a musica do menu
+		GameObject mMusica = GameObject.Find("Musica");
+		if(mMusica){
+			Destroy(mMusica);
+		}
 		PlayerPrefs.SetString("sctlRSE", loadedSettings.trackToRace);
 		Time.timeScale = 1f;
 		Application.LoadLevel("00_00_Loading");
