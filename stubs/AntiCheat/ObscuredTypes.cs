@@ -41,7 +41,6 @@ namespace CodeStage.AntiCheat.ObscuredTypes
 
 		public static implicit operator ObscuredString(string valor) { return new ObscuredString(valor); }
 		public static implicit operator string(ObscuredString o) { return Xor(o.oculto ?? string.Empty, chave); }
-		public override string ToString() { return this; }
 	}
 
 	public static class ObscuredPrefs

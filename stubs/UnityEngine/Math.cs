@@ -9,8 +9,6 @@ namespace UnityEngine
 		public float x, y;
 
 		public Vector2(float x, float y) { this.x = x; this.y = y; }
-
-		public override string ToString() { return string.Format(CultureInfo.InvariantCulture, "({0:0.0}, {1:0.0})", x, y); }
 	}
 
 	public struct Vector3
@@ -104,6 +102,5 @@ namespace UnityEngine
 
 		// max excluded, as Unity's int version
 		public static int Range(int min, int max) { return max <= min ? min : gerador.Next(min, max); }
-		public static float Range(float min, float max) { return min + (float)gerador.NextDouble() * (max - min); }
 	}
 }

@@ -52,7 +52,6 @@ namespace UnityEngine
 	public static class Debug
 	{
 		public static void Log(object message) { Engine.Evento("log: " + message); }
-		public static void LogError(object message) { Engine.Erro(message.ToString()); }
 	}
 
 	// kept in memory; the host loads them from a file and writes them at Save and at quit
