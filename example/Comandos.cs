@@ -90,7 +90,7 @@ public class Comandos
 		if (v is IEnumerable lista) return "[" + string.Join(", ", lista.Cast<object>().Select(Texto)) + "]";
 		if (v is IFormattable n) return n.ToString(null, CultureInfo.InvariantCulture);
 		// an inspector class (e.g. driverSettings[0]): its public fields
-		if (v != null && !(v is UnityEngine.Object) && v.GetType().IsSerializable && !v.GetType().IsPrimitive)
+		if (v != null && !(v is UnityEngine.Object) && v.GetType().IsDefined(typeof(SerializableAttribute), false) && !v.GetType().IsPrimitive)
 			return "{" + string.Join(", ", v.GetType().GetFields().Select(f => f.Name + "=" + Texto(f.GetValue(v)))) + "}";
 		return v == null ? "null" : v.ToString();
 	}
