@@ -47,11 +47,11 @@ public class CorridaRegrasTests
 			"send Atalho1 OnTriggerEnter Player", "send Atalho2 OnTriggerEnter CarroAtalho");
 		Assert.Equal("2", j.Get("WarningAtalho", "ShowAtalhoMessage", "contWarning"));
 		j.Run("wait 5", "send Atalho1 OnTriggerEnter CarroAtalho");
-		Assert.Equal("False", Ativo(j, "DnfMessage"));
+		Assert.Equal("False", j.Ativos("DnfMessage"));
 		Assert.Equal(0.6f, Entrada(j, "throttle"), 3);
 		j.Run("send Atalho2 OnTriggerEnter CarroAtalho");
-		Assert.Equal("True", Ativo(j, "DnfMessage"));
-		Assert.Equal("False", Ativo(j, "RestartRaceChamp"));
+		Assert.Equal("True", j.Ativos("DnfMessage"));
+		Assert.Equal("False", j.Ativos("RestartRaceChamp"));
 		Assert.Equal(0f, Entrada(j, "throttle"));
 	}
 
@@ -110,17 +110,17 @@ public class CorridaRegrasTests
 	{
 		Jogo j = new Jogo("Daytona");
 		j.Run("key Alpha2", "set Player IRDSCarControllerAI wrongWay true", "wait 9.5");
-		Assert.Equal("False", Ativo(j, "Wrong_Way"));
+		Assert.Equal("False", j.Ativos("Wrong_Way"));
 		j.Run("wait 3");
-		Assert.Equal("False", Ativo(j, "Wrong_Way"));
+		Assert.Equal("False", j.Ativos("Wrong_Way"));
 		j.Run("wait 0.6");
-		Assert.Equal("True", Ativo(j, "Wrong_Way"));
+		Assert.Equal("True", j.Ativos("Wrong_Way"));
 		j.Run("set Player IRDSCarControllerAI wrongWay false", "frames 1");
-		Assert.Equal("False", Ativo(j, "Wrong_Way"));
+		Assert.Equal("False", j.Ativos("Wrong_Way"));
 		j.Run("set Player IRDSCarControllerAI wrongWay true", "wait 2.9");
-		Assert.Equal("False", Ativo(j, "Wrong_Way"));
+		Assert.Equal("False", j.Ativos("Wrong_Way"));
 		j.Run("wait 0.2");
-		Assert.Equal("True", Ativo(j, "Wrong_Way"));
+		Assert.Equal("True", j.Ativos("Wrong_Way"));
 	}
 
 	[Fact]

@@ -29,7 +29,6 @@ public class CorridaTests
 		return j;
 	}
 
-	internal static string Ativo(Jogo j, string obj) { return j.Get(obj, "GameObject", "activeSelf"); }
 	internal static float F(string s) { return float.Parse(s, CultureInfo.InvariantCulture); }
 	// "(x, y, z)" as printed by get
 	internal static float[] V(string s) { return System.Array.ConvertAll(s.Trim('(', ')').Split(", "), F); }
@@ -49,30 +48,30 @@ public class CorridaTests
 	{
 		Jogo j = CampeonatoRSE();
 		j.Run("wait 1.5", "send GUI_RSE IniciaStartLights", "wait 1");
-		Assert.Equal("False", Ativo(j, "Abertura"));
-		Assert.Equal("True", Ativo(j, "LuzVermelha0"));
-		Assert.Equal("False", Ativo(j, "LuzVermelha1"));
+		Assert.Equal("False", j.Ativos("Abertura"));
+		Assert.Equal("True", j.Ativos("LuzVermelha0"));
+		Assert.Equal("False", j.Ativos("LuzVermelha1"));
 		j.Run("wait 2.6");
-		Assert.Equal("True", Ativo(j, "LuzVerde0"));
+		Assert.Equal("True", j.Ativos("LuzVerde0"));
 		Assert.DoesNotContain("VoltaAtual", j.Show());
 		j.Run("wait 1", "set Player Drivetrain rpm 6000", "set Player Drivetrain velo 25", "send GUI_RSE SobeMarcha");
 		Assert.Contains("text VoltaAtual: lap 1/3\n  text PosAtual: pos 4/4\n  text Marcha: 2\n  text Velocidade: 090", j.Show());
-		Assert.Equal("True", Ativo(j, "BarraRpm6"));
-		Assert.Equal("False", Ativo(j, "BarraRpm7"));
+		Assert.Equal("True", j.Ativos("BarraRpm6"));
+		Assert.Equal("False", j.Ativos("BarraRpm7"));
 		Assert.Equal("Player", j.Get("Main_Camera", "CameraControll", "alvo"));
 		j.Run("send GUI_RSE ChangeViewEg");
 		Assert.Equal("1", j.Get("Main_Camera", "CameraControll", "vistaAtual"));
 
 		j.Run("send IRDSManager OnTriggerEnter Player", "send GUI_RSE PauseGame");
 		string volta = j.Get("LapTime", "Text", "text");
-		Assert.Equal("True", Ativo(j, "TelaPause"));
+		Assert.Equal("True", j.Ativos("TelaPause"));
 		Assert.DoesNotContain("VoltaAtual", j.Run("wait 1", "show"));
 		Assert.Equal(volta, j.Get("LapTime", "Text", "text"));
 		Assert.Contains("text VoltaAtual: lap 2/3\n  text PosAtual: pos 1/4", j.Run("send GUI_RSE PauseGame", "show"));
 
 		j.Run(Cruza("Bruno", 3));
 		j.Run(Cruza("Player", 2));
-		Assert.Equal("True", Ativo(j, "TelaResults"));
+		Assert.Equal("True", j.Ativos("TelaResults"));
 		string s = j.Show();
 		Assert.Contains("text NomeResultado0: Bruno\n  text NomeResultado1: Player\n  text NomeResultado2: Ayrton\n  text NomeResultado3: Carlos\n  text NomeResultado4: \n", s);
 		Assert.Contains("text PontosResultado0: 20\n  text PontosResultado1: 17\n  text PontosResultado2: 15\n  text PontosResultado3: 13\n  text PontosResultado4: \n", s);
@@ -100,7 +99,7 @@ public class CorridaTests
 		Assert.Contains("label:    Best: 00:00.000    -    Time:  00:05.", s);
 		Assert.Contains("label:    Lap: 1 / 5             -       Pos: 6 / 6", s);
 		j.Run("set Ana IRDSCarControllerAI wrongWay true", "wait 3.1");
-		Assert.Equal("True", Ativo(j, "Wrong_Way"));
+		Assert.Equal("True", j.Ativos("Wrong_Way"));
 
 		j.Run(Cruza("Ana", 5));
 		s = j.Show();
@@ -153,8 +152,8 @@ public class CorridaTests
 	{
 		Jogo j = new Jogo("00_02_Menu");
 		j.Run("send MenuRSE Opcoes", "send MenuRSE SobreControle", "send MenuRSE SaiOpcoes", "send DemoVersion Inicia_Corrida", "frames 2");
-		Assert.Equal("True", Ativo(j, "ControleVolante"));
-		Assert.Equal("False", Ativo(j, "ControleTilt"));
+		Assert.Equal("True", j.Ativos("ControleVolante"));
+		Assert.Equal("False", j.Ativos("ControleTilt"));
 		j.Run("touch 265 190");
 		Assert.Equal(0.5f, F(j.Get("Player", "MobileControlDorvenix", "steering")), 3);
 		Assert.Equal("(0.0, 0.0, 190.0)", j.Get("VolanteModelo", "Transform", "localEulerAngles"));
@@ -165,12 +164,12 @@ public class CorridaTests
 		j.Run("wait 1", "set Player Drivetrain rpm 4000", "set Player Drivetrain velo 30", "frames 2");
 		Assert.Equal("1", j.Get("Player", "MobileControlDorvenix", "throttle"));
 		Assert.Contains("text BarraVeloc: 108\n  text BarraMarcha: 2\n", j.Show());
-		Assert.Equal("True", Ativo(j, "Segmento4"));
-		Assert.Equal("False", Ativo(j, "Segmento5"));
+		Assert.Equal("True", j.Ativos("Segmento4"));
+		Assert.Equal("False", j.Ativos("Segmento5"));
 
 		j.Run("send GUI_RSE DesceMarcha", "wait 6");
 		j.Run(Cruza("Player", 15));
-		Assert.Equal("True", Ativo(j, "TelaWinner"));
+		Assert.Equal("True", j.Ativos("TelaWinner"));
 		Assert.Equal("1", j.Get("Player", "MobileControlDorvenix", "throttle"));
 		j.Run("send GUI_RSE SetDnf");
 		Assert.Equal("0", j.Get("Player", "MobileControlDorvenix", "throttle"));
@@ -230,15 +229,15 @@ public class CorridaTests
 	{
 		Jogo j = CampeonatoRSE();
 		j.Run("wait 6", "send Atalho1 OnTriggerEnter CarroAtalho");
-		Assert.Equal("True", Ativo(j, "WarningAtalho"));
+		Assert.Equal("True", j.Ativos("WarningAtalho"));
 		j.Run("wait 3");
-		Assert.Equal("False", Ativo(j, "WarningAtalho"));
+		Assert.Equal("False", j.Ativos("WarningAtalho"));
 		j.Run("send Atalho2 OnTriggerEnter CarroAtalho", "wait 3", "send Atalho1 OnTriggerEnter CarroAtalho", "wait 2");
-		Assert.Equal("False", Ativo(j, "DnfMessage"));
+		Assert.Equal("False", j.Ativos("DnfMessage"));
 		Assert.Equal("False", j.Get("Player", "MobileControlDorvenix", "dnf"));
 		j.Run("send Atalho2 OnTriggerEnter CarroAtalho");
-		Assert.Equal("True", Ativo(j, "DnfMessage"));
-		Assert.Equal("True", Ativo(j, "RestartRaceChamp"));
+		Assert.Equal("True", j.Ativos("DnfMessage"));
+		Assert.Equal("True", j.Ativos("RestartRaceChamp"));
 		Assert.Equal("True", j.Get("Player", "MobileControlDorvenix", "dnf"));
 		Assert.Contains("scene: 00_00_Loading\nscene: Daytona", j.Run("send GUI_RSE RestartGame"));
 		Assert.Equal(0, Engine.Erros);
@@ -293,15 +292,15 @@ public class CorridaTests
 	public void J31_Interior_do_jogador_aderencia_em_velocidade_e_tecla_3()
 	{
 		Jogo j = Desafio(0);
-		foreach (string o in new[] { "Volante", "Painel", "Retrovisor", "CameraRadar" }) Assert.Equal("True", Ativo(j, o));
-		Assert.Equal("False", Ativo(j, "z_Acelerador"));
+		foreach (string o in new[] { "Volante", "Painel", "Retrovisor", "CameraRadar" }) Assert.Equal("True", j.Ativos(o));
+		Assert.Equal("False", j.Ativos("z_Acelerador"));
 		Assert.Equal("False", j.Get("Player", "Dorvenix_LoD", "enabled"));
 		Assert.Equal("True", j.Get("Ayrton", "Dorvenix_LoD", "enabled"));
 		Assert.Equal("1.1", j.Get("Player", "IRDSWheel", "grip"));
 		j.Run("set Player IRDSCarControllInput carSpeed 80", "wait 1.1");
 		Assert.Equal("1", j.Get("Player", "IRDSWheel", "grip"));
 		j.Run("key Alpha3");
-		Assert.Equal("False", Ativo(j, "CameraRadar"));
+		Assert.Equal("False", j.Ativos("CameraRadar"));
 		Assert.Equal(0, Engine.Erros);
 	}
 
@@ -310,7 +309,7 @@ public class CorridaTests
 	{
 		Jogo j = new Jogo("000_DorvenixNovoMenu");
 		int fundos = 0;
-		for (int i = 0; i < 3; i++) fundos += Ativo(j, "Fundo" + i) == "True" ? 1 : 0;
+		for (int i = 0; i < 3; i++) fundos += j.Ativos("Fundo" + i) == "True" ? 1 : 0;
 		Assert.Equal(1, fundos);
 		j.Run("frames 10");
 		Assert.Equal("(0.0, 1.0, 2.0)", j.Get("Cube_CameraIntro", "Transform", "position"));

@@ -5,12 +5,6 @@ using Xunit;
 
 public class InicioTests
 {
-	// the values of some prefs, space separated
-	static string Prefs(Jogo j, params string[] chaves)
-	{
-		return string.Join(" ", chaves.Select(c => j.Pref(c).Split('\t').Last()));
-	}
-
 	[Fact]
 	public void J01_Splash_conta_e_carrega_o_menu_pelo_Loading_e_a_musica_vive_ate_a_corrida()
 	{
@@ -37,7 +31,7 @@ public class InicioTests
 		j.Run("click MPH", "click Medium", "click ctrlWheel", "slide 0.5");
 		Assert.Contains("label: Selected control: Steering Wheel", j.Show());
 		Assert.Contains("texture: tQuickRace", j.Run("click Done", "show"));
-		Assert.Equal("1 0 1 0.5", Prefs(j, "isMph", "quality", "tCtrl", "sensi"));
+		Assert.Equal("1 0 1 0.5", j.Prefs("isMph", "quality", "tCtrl", "sensi"));
 	}
 
 	[Fact]
@@ -50,9 +44,9 @@ public class InicioTests
 		Assert.Contains("window: - Credits -", j.Run("wait 1", "click tCredits", "show"));
 		Assert.Contains("url: market://details?id=com.northwindstudio.stockcar", j.Run("click Rate"));
 		j.Run("click Back", "wait 1", "click tSomOn");
-		Assert.Equal("1 1", j.Get("Musica", "AudioSource", "volume") + " " + Prefs(j, "somOn"));
+		Assert.Equal("1 1", j.Get("Musica", "AudioSource", "volume") + " " + j.Prefs("somOn"));
 		j.Run("wait 1", "click tSomOff");
-		Assert.Equal("0 2", j.Get("Musica", "AudioSource", "volume") + " " + Prefs(j, "somOn"));
+		Assert.Equal("0 2", j.Get("Musica", "AudioSource", "volume") + " " + j.Prefs("somOn"));
 		Assert.Contains("url: https://www.northwindstudio.example/games", j.Run("click tMoreGames"));
 		Assert.Contains("url: market://details?id=com.northwindstudio.stockcar", j.Run("wait 1", "click tRate"));
 		Assert.Contains("quit", j.Run("click tExit"));
@@ -65,7 +59,7 @@ public class InicioTests
 		Assert.Contains("window: - Quick Race -", j.Run("click tQuickRace", "show"));
 		string eventos = j.Run("type Ana", "click 7", "click Long", "click Hard", "click \"Select Vehicle\"", "frames 1");
 		Assert.Contains("scene: 00_00_Loading\nscene: 00_00_SelectTrack", eventos);
-		Assert.Equal("Ana 2 2 7 1 0 1 0 10", Prefs(j, "pilotName", "atSize", "cDif", "voltcar", "cOp", "souCh", "isC", "mRaceType", "nCMenu"));
+		Assert.Equal("Ana 2 2 7 1 0 1 0 10", j.Prefs("pilotName", "atSize", "cDif", "voltcar", "cOp", "souCh", "isC", "mRaceType", "nCMenu"));
 		Assert.Equal("True", j.Get("MenuCarros", "GameObject", "activeSelf"));
 		Assert.Equal(0, Engine.Erros);
 	}
@@ -76,7 +70,7 @@ public class InicioTests
 		Jogo j = new Jogo("000_DorvenixNovoMenu", demo: true);
 		string tela = j.Run("click tQuickRace", "type Ana", "click 11", "click \"Select Vehicle\"", "frames 1", "show");
 		Assert.Contains("label: In this Demo version you can't select the vehicle and track", tela);
-		Assert.Equal("Ana 11 2 0", Prefs(j, "pilotName", "voltcar", "cOp", "isC"));
+		Assert.Equal("Ana 11 2 0", j.Prefs("pilotName", "voltcar", "cOp", "isC"));
 		string eventos = j.Run("click \"GO TO RACE!\"", "frames 2");
 		Assert.Contains("scene: 00_00_Loading\nscene: 00_01_CenaDemoQuick\nscene: 00_00_Loading\nscene: Daytona", eventos);
 		Assert.Equal(0, Engine.Erros);
@@ -89,7 +83,7 @@ public class InicioTests
 		string tela = j.Run("click tQuickRace", "type", "click \"Select Vehicle\"", "show");
 		Assert.Contains("window: - Warning -\n    label: Please set a Pilot Name", tela);
 		Assert.Contains("window: - Quick Race -", j.Run("click OK!", "show"));
-		Assert.Equal("000_DorvenixNovoMenu Bob", j.Cena + " " + Prefs(j, "pilotName"));
+		Assert.Equal("000_DorvenixNovoMenu Bob", j.Cena + " " + j.Prefs("pilotName"));
 	}
 
 	[Fact]
@@ -110,7 +104,7 @@ public class InicioTests
 		Assert.Contains("scene: 00_00_Loading\nscene: 00_00_CarSelec_Champ", j.Run("click tChampionship"));
 		j = new Jogo("000_DorvenixNovoMenu");
 		Assert.Contains("scene: 00_00_Loading\nscene: 00_00_SelectTrack", j.Run("click tChallenge", "frames 1"));
-		Assert.Equal("12 Nascar", Prefs(j, "nCMenu", "cf"));
+		Assert.Equal("12 Nascar", j.Prefs("nCMenu", "cf"));
 		Assert.Equal("True", j.Get("MenuChallenges", "GameObject", "activeSelf"));
 		Assert.Equal(0, Engine.Erros);
 	}
@@ -140,7 +134,7 @@ public class InicioTests
 	{
 		Jogo j = new Jogo("00_01_Menu_Principal", demo);
 		Assert.Equal("True False", j.Get("MenuJogo" + jogo, "GameObject", "activeSelf") + " " + j.Get("MenuJogo" + (7 - jogo), "GameObject", "activeSelf"));
-		Assert.Equal(cf + " " + (demo ? 1 : 0), Prefs(j, "cf", "androidDevice"));
+		Assert.Equal(cf + " " + (demo ? 1 : 0), j.Prefs("cf", "androidDevice"));
 		Assert.Equal(demo.ToString(), j.Get("SwipeControl", "SwipeControl", "souDemo"));
 		Assert.Equal(jogo.ToString(), j.Get("MainMenu", "Menu_Principal", "meuQualJogo"));
 	}
@@ -151,7 +145,7 @@ public class InicioTests
 		Jogo j = new Jogo("00_01_Menu_Principal");
 		j.Run("send MainMenu QualControle 2", "send MainMenu Categoria Truck");
 		Assert.Contains("scene: 00_00_Loading\nscene: 00_00_QuickRace", j.Run("send MainMenu VaiQuick"));
-		Assert.Equal("2 Truck 0", Prefs(j, "tCtrl", "cf", "souCh"));
+		Assert.Equal("2 Truck 0", j.Prefs("tCtrl", "cf", "souCh"));
 		j = new Jogo("00_01_Menu_Principal");
 		Assert.Contains("scene: 00_00_Loading\nscene: 00_00_Championship", j.Run("send MainMenu VaiCampeonato"));
 		Assert.Equal(0, Engine.Erros);
@@ -166,7 +160,7 @@ public class InicioTests
 		Assert.DoesNotContain("Exit Game?", j.Run("click No", "show"));
 		Assert.Equal("True", j.Get("SwipeControl", "GameObject", "activeSelf"));
 		Assert.Contains("quit", j.Run("key Escape", "click Yes"));
-		Assert.Equal("string\t 0", j.Pref("zPos_3") + " " + Prefs(j, "compPont"));
+		Assert.Equal("string\t 0", j.Pref("zPos_3") + " " + j.Prefs("compPont"));
 	}
 
 	[Fact]

@@ -35,4 +35,10 @@ public class Jogo
 
 	// what `prefs KEY` prints after the key: type and value, or (none)
 	public string Pref(string chave) { return Run("prefs " + chave).Substring(chave.Length + 1); }
+
+	// the values of some prefs, space separated
+	public string Prefs(params string[] chaves) { return string.Join(" ", chaves.Select(c => Pref(c).Split('\t').Last())); }
+
+	// whether each object is active (True/False), space separated
+	public string Ativos(params string[] objetos) { return string.Join(" ", objetos.Select(o => Get(o, "GameObject", "activeSelf"))); }
 }

@@ -4,16 +4,6 @@ using Xunit;
 
 public class MenusCorridaTests
 {
-	static string Prefs(Jogo j, params string[] chaves)
-	{
-		return string.Join(" ", chaves.Select(c => j.Pref(c).Split('\t').Last()));
-	}
-
-	static string Ativos(Jogo j, params string[] objetos)
-	{
-		return string.Join(" ", objetos.Select(o => j.Get(o, "GameObject", "activeSelf")));
-	}
-
 	// the race settings the menu wrote (they outlive the loads)
 	static string Ajustes(Jogo j, params string[] membros)
 	{
@@ -40,10 +30,10 @@ public class MenusCorridaTests
 		j.Run("type Ana", "click 11", "click Long", "click Hard", "click \"Select Vehicle\"");
 		Assert.Contains("window: Select your vehicle", j.Show());
 		j.Run("click Next", "click Next", "click Previous");
-		Assert.Equal("True False", Ativos(j, "NA2", "NA1"));
+		Assert.Equal("True False", j.Ativos("NA2", "NA1"));
 		Assert.Contains("window: Play or Watch?", j.Run("click Done", "show"));
 		Assert.Contains("scene: 00_00_Loading\nscene: Daytona", j.Run("click \"Play Race\""));
-		Assert.Equal("Ana 2 2 0 15 2", Prefs(j, "pilotName", "atSize", "cDif", "jW", "volt", "cOp"));
+		Assert.Equal("Ana 2 2 0 15 2", j.Prefs("pilotName", "atSize", "cDif", "jW", "volt", "cOp"));
 		Assert.Equal("Daytona NA2 15 11 False", Ajustes(j, "trackToRace", "selectedCar", "laps", "numberOfAiCars", "autoThrottle"));
 		Assert.Equal(0, Engine.Erros);
 	}
@@ -59,7 +49,7 @@ public class MenusCorridaTests
 		Assert.Contains("window: New Race", j.Run("click Back", "show"));
 		j.Run("click \"Select Vehicle\"", "click Done");
 		Assert.Contains("scene: Daytona", j.Run("click \"Watch Race\""));
-		Assert.Equal("1 True True", Prefs(j, "jW") + " " + Ajustes(j, "autoThrottle", "autoSteering"));
+		Assert.Equal("1 True True", j.Prefs("jW") + " " + Ajustes(j, "autoThrottle", "autoSteering"));
 	}
 
 	[Fact]
@@ -81,10 +71,10 @@ public class MenusCorridaTests
 		Assert.Contains("window: Continue Championship", tela);
 		Assert.Contains("label: Races:   0 / 7", tela);
 		Assert.Contains("label: 6\n    label: Ana\n    label: 0", tela);
-		Assert.Equal("0", Prefs(j, "zPosC_2"));
+		Assert.Equal("0", j.Prefs("zPosC_2"));
 		Assert.Contains("window: Play or Watch?", j.Run("click \"Next Race\"", "show"));
 		Assert.Contains("scene: 00_00_Loading\nscene: Daytona", j.Run("click \"Play Race\""));
-		Assert.Equal("1 NA2 0 5 0", Prefs(j, "souCh", "nVeiculo", "pisCont", "voltcar", "jW"));
+		Assert.Equal("1 NA2 0 5 0", j.Prefs("souCh", "nVeiculo", "pisCont", "voltcar", "jW"));
 		Assert.Equal("NA2 True", Ajustes(j, "selectedCar", "assignCarsToAIDrivers"));
 	}
 
@@ -96,7 +86,7 @@ public class MenusCorridaTests
 		string tela = j.Show();
 		Assert.Contains("label: Races:   1 / 7", tela);
 		Assert.Contains("label: 1\n    label: Ana\n    label: 45\n    label: 2\n    label: Ayrton\n    label: 41\n    label: 3\n    label: Carlos\n    label: 20", tela);
-		Assert.Equal("-45 -41 0 ", Prefs(j, "zPosC_5", "zPosC_0", "compPont", "zPos_0"));
+		Assert.Equal("-45 -41 0 ", j.Prefs("zPosC_5", "zPosC_0", "compPont", "zPos_0"));
 		Assert.Equal("True", j.Get("NA3", "GameObject", "activeSelf"));
 	}
 
@@ -116,15 +106,15 @@ public class MenusCorridaTests
 		Jogo j = new Jogo("00_00_CarSelec_Champ", antes: () => Prefs(("voltcar", 5)));
 		string tela = j.Run("click \"New Championship\"", "type Ana", "click \"Select Vehicle\"", "show");
 		Assert.Contains("button: bStart", tela);
-		Assert.Equal("True False", Ativos(j, "CarSelect", "FundoMenu"));
+		Assert.Equal("True False", j.Ativos("CarSelect", "FundoMenu"));
 		j.Run(swipe);
-		Assert.Equal("True False", Ativos(j, "NA2", "NA1"));
+		Assert.Equal("True False", j.Ativos("NA2", "NA1"));
 		tela = j.Run("click bStart", "show");
 		Assert.Contains("window: Continue Championship", tela);
 		Assert.Contains("label: 6\n    label: Ana\n    label: 0", tela);
 		j.Run("click \"Next Race\"");
 		Assert.Contains("scene: 00_00_Loading\nscene: Daytona", j.Run("click \"Play Race\""));
-		Assert.Equal("1 0 NA2 0 0", Prefs(j, "souCh", "isC", "nVeiculo", "pisCont", "jW"));
+		Assert.Equal("1 0 NA2 0 0", j.Prefs("souCh", "isC", "nVeiculo", "pisCont", "jW"));
 		Assert.Equal("NA2 Single", Ajustes(j, "selectedCar", "raceModes"));
 	}
 
@@ -134,7 +124,7 @@ public class MenusCorridaTests
 		Jogo j = new Jogo("00_00_CarSelec_Champ");
 		j.Run("click \"New Championship\"", "type Ana", "click \"Select Vehicle\"");
 		Assert.Contains("window: New Championship", j.Run("click bBack", "show"));
-		Assert.Equal("False True", Ativos(j, "CarSelect", "FundoMenu"));
+		Assert.Equal("False True", j.Ativos("CarSelect", "FundoMenu"));
 		Assert.Contains("button: bBack", j.Run("click Back", "show"));
 		Assert.Contains("scene: 00_00_Loading\nscene: 000_DorvenixNovoMenu", j.Run("click bBack"));
 	}
@@ -147,7 +137,7 @@ public class MenusCorridaTests
 		string tela = j.Show();
 		Assert.Contains("window: End of Championship\n    label: Champion:   Bruno", tela);
 		Assert.Contains("label: 1\n    label: Bruno\n    label: 120\n    label: 2\n    label: Ana\n    label: 115", tela);
-		Assert.Equal("-115 0", Prefs(j, "zPosC_5", "compPont"));
+		Assert.Equal("-115 0", j.Prefs("zPosC_5", "compPont"));
 	}
 
 	[Fact]
@@ -170,14 +160,14 @@ public class MenusCorridaTests
 	public void J17_Carro_pista_e_Play_com_o_carro_e_a_pista_escolhidos()
 	{
 		Jogo j = new Jogo("00_00_SelectTrack", antes: () => Prefs(("nCMenu", 10), ("atSize", 1), ("voltcar", 7), ("pilotName", "Ana")));
-		Assert.Equal("True False", Ativos(j, "MenuCarros", "MenuPistas"));
+		Assert.Equal("True False", j.Ativos("MenuCarros", "MenuPistas"));
 		j.Run(swipe);
 		j.Run("click bNext", "touch 300 300", "touch 700 300");
-		Assert.Equal("False True True", Ativos(j, "MenuCarros", "MenuPistas", "Bristol"));
+		Assert.Equal("False True True", j.Ativos("MenuCarros", "MenuPistas", "Bristol"));
 		Assert.Contains("window: Play or Watch?", j.Run("click bStart", "show"));
 		Assert.Contains("scene: 00_00_Loading\nscene: Bristol", j.Run("click \"Play Race\""));
 		Assert.Equal("Bristol 20 NA2 7 False Ana", Ajustes(j, "trackToRace", "laps", "selectedCar", "numberOfAiCars", "threeWideStyle", "playerName"));
-		Assert.Equal("NA2 20 0 0 0", Prefs(j, "nVeiculo", "volt", "jW", "isC", "mRaceType"));
+		Assert.Equal("NA2 20 0 0 0", j.Prefs("nVeiculo", "volt", "jW", "isC", "mRaceType"));
 		Assert.Equal(0, Engine.Erros);
 	}
 
@@ -188,16 +178,16 @@ public class MenusCorridaTests
 		j.Run("click bNext", "click bStart", "click Back");
 		Assert.Equal("True", j.Get("MenuPistas", "GameObject", "activeSelf"));
 		j.Run("click bBack");
-		Assert.Equal("True False", Ativos(j, "MenuCarros", "MenuPistas"));
+		Assert.Equal("True False", j.Ativos("MenuCarros", "MenuPistas"));
 		Assert.Contains("scene: Daytona", j.Run("click bNext", "click bStart", "click \"Watch Race\""));
-		Assert.Equal("1 True Player", Prefs(j, "jW") + " " + Ajustes(j, "autoThrottle", "playerName"));
+		Assert.Equal("1 True Player", j.Prefs("jW") + " " + Ajustes(j, "autoThrottle", "playerName"));
 	}
 
 	[Fact]
 	public void Desafio_ainda_fechado_nao_corre_e_Bloqueia_Challenges_mostra_cada_um()
 	{
 		Jogo j = new Jogo("00_00_SelectTrack", antes: () => Prefs(("nCMenu", 12)));
-		Assert.Equal("1000 True", Prefs(j, "carNumbers") + " " + j.Get("Aberto", "GameObject", "activeInHierarchy"));
+		Assert.Equal("1000 True", j.Prefs("carNumbers") + " " + j.Get("Aberto", "GameObject", "activeInHierarchy"));
 		j.Run(swipe);
 		Assert.Equal("True False", j.Get("Fechado", "GameObject", "activeInHierarchy") + " " + j.Get("Aberto", "GameObject", "activeInHierarchy"));
 		Assert.DoesNotContain("scene:", j.Run("click bStart"));
@@ -216,7 +206,7 @@ public class MenusCorridaTests
 		for (int i = 0; i < swipes; i++) j.Run(swipe);
 		Assert.Contains("scene: 00_00_Loading\nscene: " + ajustes.Split(' ')[0], j.Run("click bStart"));
 		Assert.Equal(ajustes, Ajustes(j, "trackToRace", "laps", "raceModes", "lastManStandingIsByTime"));
-		Assert.Equal(prefs, Prefs(j, "mRaceType", "lms", "cDif", "carNumbersAt", "tBestLap"));
+		Assert.Equal(prefs, j.Prefs("mRaceType", "lms", "cDif", "carNumbersAt", "tBestLap"));
 	}
 
 	[Fact]
@@ -226,7 +216,7 @@ public class MenusCorridaTests
 		Assert.Contains("scene: Daytona", j.Run("frames 1"));
 		Assert.Equal("Daytona 27 7 Ana", Ajustes(j, "trackToRace", "laps", "numberOfAiCars", "playerName"));
 		Assert.Matches("^NA([1-9]|1[0-4])$", Ajustes(j, "selectedCar"));
-		Assert.Equal("27 0", Prefs(j, "volt", "jW"));
+		Assert.Equal("27 0", j.Prefs("volt", "jW"));
 	}
 
 	[Fact]
@@ -234,7 +224,7 @@ public class MenusCorridaTests
 	{
 		Jogo j = new Jogo("00_02_Menu");
 		Assert.Contains("scene: 00_00_Loading\nscene: RichmondDiaPit", j.Run("send DemoVersion Inicia_Corrida"));
-		Assert.Equal("9 15 0", Prefs(j, "voltcar", "numLapsRSE", "isArcade"));
+		Assert.Equal("9 15 0", j.Prefs("voltcar", "numLapsRSE", "isArcade"));
 		Assert.Equal("Nascar14_Toyo_3 [SM2_Nascar15] 15 9 Player", Ajustes(j, "selectedCar", "carsFolders", "laps", "numberOfAiCars", "playerName"));
 		Assert.StartsWith("host: no object named Musica", j.Get("Musica", "GameObject", "activeSelf"));
 		j = new Jogo("00_02_Menu");

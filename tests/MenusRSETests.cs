@@ -5,16 +5,6 @@ using Xunit;
 
 public class MenusRSETests
 {
-	static string Prefs(Jogo j, params string[] chaves)
-	{
-		return string.Join(" ", chaves.Select(c => j.Pref(c).Split('\t').Last()));
-	}
-
-	static string Ativos(Jogo j, params string[] objetos)
-	{
-		return string.Join(" ", objetos.Select(o => j.Get(o, "GameObject", "activeSelf")));
-	}
-
 	// the full RSE edition: 00_02_Menu without its "DemoVersion" object, destroyed before the first frame
 	static Jogo Completo(Action antes = null)
 	{
@@ -34,10 +24,10 @@ public class MenusRSETests
 		Assert.Contains("text NomeJogador: Player\n  text TextShadow: OFF\n  text TextSteerAssist: \n  text TextArcade: Simulation Mode ON\n  text TextEstab: Stability OFF\n  text TextTract: Traction OFF\n  text TextTextura: Low\n  text TextCamAtual: Chase", tela);
 		j.Run("send MenuRSE EnableShadows", "send MenuRSE QualityMax", "send MenuRSE ArcadeModeOn", "send MenuRSE SteerAssistanceOn",
 			"send MenuRSE EstabON", "send MenuRSE TracOn", "send MenuRSE SobreControle", "send MenuRSE SobeCamera", "set SliderSensit Slider value 0.9");
-		Assert.Equal("True False", Ativos(j, "Controle1", "Controle0"));
+		Assert.Equal("True False", j.Ativos("Controle1", "Controle0"));
 		j.Run("send MenuRSE SaiOpcoes");
-		Assert.Equal("True False", Ativos(j, "MainMenu", "OptionsMenu"));
-		Assert.Equal("1 1 1 1 1 1 1 1 Cockpit 0.9", Prefs(j, "ligaSombra", "mQuali", "isArcade", "steerAssist", "estab", "tract", "RSE_CA", "rse_CamPref", "rse_camPrefName", "stSensit"));
+		Assert.Equal("True False", j.Ativos("MainMenu", "OptionsMenu"));
+		Assert.Equal("1 1 1 1 1 1 1 1 Cockpit 0.9", j.Prefs("ligaSombra", "mQuali", "isArcade", "steerAssist", "estab", "tract", "RSE_CA", "rse_CamPref", "rse_camPrefName", "stSensit"));
 		tela = j.Run("load 00_02_Menu", "send MenuRSE Opcoes", "show");
 		Assert.Contains("text TextShadow: ON\n  text TextSteerAssist: \n  text TextArcade: Arcade Mode ON\n  text TextEstab: Stability ON\n  text TextTract: Traction ON\n  text TextTextura: Max\n  text TextCamAtual: Cockpit", tela);
 		Assert.Equal("True 0.9", j.Get("Controle1", "GameObject", "activeSelf") + " " + j.Get("SliderSensit", "Slider", "value"));
@@ -52,16 +42,16 @@ public class MenusRSETests
 		Assert.Equal("True Chase", j.Get("Controle0", "GameObject", "activeSelf") + " " + j.Get("TextCamAtual", "Text", "text"));
 		j.Run("send MenuRSE SobreControle", "send MenuRSE SobreControle", "send MenuRSE SobreControle");
 		j.Run("send MenuRSE SobeCamera", "send MenuRSE SobeCamera", "send MenuRSE SobeCamera", "send MenuRSE SobeCamera");
-		Assert.Equal("False False True TV", Ativos(j, "Controle0", "Controle1", "Controle2") + " " + j.Get("TextCamAtual", "Text", "text"));
+		Assert.Equal("False False True TV", j.Ativos("Controle0", "Controle1", "Controle2") + " " + j.Get("TextCamAtual", "Text", "text"));
 		j.Run("send MenuRSE SaiOpcoes");
-		Assert.Equal("2 3 TV", Prefs(j, "RSE_CA", "rse_CamPref", "rse_camPrefName"));
+		Assert.Equal("2 3 TV", j.Prefs("RSE_CA", "rse_CamPref", "rse_camPrefName"));
 	}
 
 	[Fact]
 	public void Edicao_demo_corrida_rapida_demo_texto_do_campeonato_link_e_sair()
 	{
 		Jogo j = new Jogo("00_02_Menu");
-		Assert.Equal("True False", Ativos(j, "BotaoFull", "TextoDemo"));
+		Assert.Equal("True False", j.Ativos("BotaoFull", "TextoDemo"));
 		Assert.DoesNotContain("scene:", j.Run("send MenuRSE GoChampionshipMenu"));
 		Assert.Equal("True", j.Get("TextoDemo", "GameObject", "activeSelf"));
 		Assert.Contains("url: market://details?id=com.northwindstudio.rsefull", j.Run("send MenuRSE FullVersion"));
@@ -91,10 +81,10 @@ public class MenusRSETests
 	{
 		Jogo j = new Jogo("00_03_EscolheCategoria");
 		j.Run("send EscolheCat Muscle");
-		Assert.Equal("RSE_Muscle _Color", Prefs(j, "fld", "mSh"));
+		Assert.Equal("RSE_Muscle _Color", j.Prefs("fld", "mSh"));
 		Assert.Equal("RGBA(1.000, 0.920, 0.016, 1.000)", j.Get("TextoMuscle", "Text", "color"));
 		j.Run("send EscolheCat Truck");
-		Assert.Equal("RSE_TruckNascar _ColorNao", Prefs(j, "fld", "mSh"));
+		Assert.Equal("RSE_TruckNascar _ColorNao", j.Prefs("fld", "mSh"));
 		Assert.Equal("RGBA(1.000, 1.000, 1.000, 1.000)", j.Get("TextoMuscle", "Text", "color"));
 		Assert.Contains("scene: 00_00_Loading\nscene: 00_04_EscolheCarro", j.Run("send EscolheCat EscolheCarro"));
 		Assert.Equal("RSE_TruckNascar_1", j.Get("TextoCarro", "Text", "text"));
@@ -105,11 +95,11 @@ public class MenusRSETests
 	{
 		Jogo j = new Jogo("00_05_CampeonatoRSE", antes: () => PlayerPrefs.SetInt("rseChampAb_1", 1));
 		j.Run("send MenuCampeonato VaiClasse");
-		Assert.Equal("False True", Ativos(j, "Proibe1", "Proibe2"));
+		Assert.Equal("False True", j.Ativos("Proibe1", "Proibe2"));
 		j.Run("send EscolheCat Super");
 		Assert.Equal("(none)", j.Pref("fld"));
 		j.Run("send EscolheCat Muscle");
-		Assert.Equal("RSE_Muscle", Prefs(j, "fld"));
+		Assert.Equal("RSE_Muscle", j.Prefs("fld"));
 	}
 
 	[Fact]
@@ -117,7 +107,7 @@ public class MenusRSETests
 	{
 		Jogo j = new Jogo("00_03_EscolheCategoria");
 		Assert.Contains("scene: 00_04_EscolheCarro", j.Run("send EscolheCat EscolheCarro"));
-		Assert.Equal("LeMansNovo _ColorNao", Prefs(j, "fld", "mSh"));
+		Assert.Equal("LeMansNovo _ColorNao", j.Prefs("fld", "mSh"));
 		j = new Jogo("00_03_EscolheCategoria");
 		Assert.Contains("scene: 00_02_Menu", j.Run("send EscolheCat Volta"));
 	}
@@ -128,7 +118,7 @@ public class MenusRSETests
 		Jogo j = Completo(() => { PlayerPrefs.SetString("fld", "RSE_Muscle"); PlayerPrefs.SetString("mSh", "_Color"); });
 		Assert.Contains("text TextoCarro: RSE_Muscle_1\n  text TextoCor: 1", j.Run("send MenuRSE CarregaCenaTres", "show"));
 		j.Run("send EscolheCarro ProximoCarro", "send EscolheCarro CarroAnterior", "send EscolheCarro CarroAnterior", "send EscolheCarro CorAnterior");
-		Assert.Equal("RSE_Muscle_3 4", Prefs(j, "RSE_Car_M", "RSE_Car_Mc"));
+		Assert.Equal("RSE_Muscle_3 4", j.Prefs("RSE_Car_M", "RSE_Car_Mc"));
 		j.Run("send EscolheCarro ProximaCor", "send EscolheCarro ProximaCor");
 		Assert.Contains("text TextoCarro: RSE_Muscle_3\n  text TextoCor: 2", j.Run("load 00_04_EscolheCarro", "show"));
 		Assert.Contains("scene: 00_00_Loading\nscene: Daytona", j.Run("send EscolheCarro Inicia_Corrida"));
@@ -147,7 +137,7 @@ public class MenusRSETests
 		for (int i = 0; i < 5; i++) j.Run("send MenuCampeonato SobeOpp", "send MenuCampeonato SobeDiff", "send MenuCampeonato DesceLaps");
 		Assert.Contains("text TextNumLaps: Short\n  text TextNumOpp: 11\n  text TextDiff: Hard", j.Show());
 		j.Run("send MenuCampeonato GravaPrefsOptions");
-		Assert.Equal("0 11 2", Prefs(j, "rse_nNumLap", "rse_nNumOpp", "rse_nDif"));
+		Assert.Equal("0 11 2", j.Prefs("rse_nNumLap", "rse_nNumOpp", "rse_nDif"));
 	}
 
 	[Fact]
@@ -155,15 +145,15 @@ public class MenusRSETests
 	{
 		Jogo j = new Jogo("00_05_CampeonatoRSE", antes: () => PlayerPrefs.SetString("fld", "RSE_Muscle"));
 		j.Run("send MenuCampeonato VaiClasse");
-		Assert.Equal("True False", Ativos(j, "Classe", "Novo"));
+		Assert.Equal("True False", j.Ativos("Classe", "Novo"));
 		j.Run("send MenuCampeonato VaiNovo", "send MenuCampeonato VaiTabela");
-		Assert.Equal("False False True", Ativos(j, "Novo", "TabelaTouring", "TabelaMuscle"));
+		Assert.Equal("False False True", j.Ativos("Novo", "TabelaTouring", "TabelaMuscle"));
 		j.Run("send MenuCampeonato VaiEscolheCarro");
-		Assert.Equal("True False RSE_Muscle_1", Ativos(j, "EscolheCarroPanel", "TodosCamp") + " " + j.Get("TextoCarro", "Text", "text"));
+		Assert.Equal("True False RSE_Muscle_1", j.Ativos("EscolheCarroPanel", "TodosCamp") + " " + j.Get("TextoCarro", "Text", "text"));
 		j.Run("send MenuCampeonato VaiTabelaContinue");
-		Assert.Equal("True False 1", Ativos(j, "Classe", "EscolheCarroPanel") + " " + Prefs(j, "fromContinue"));
+		Assert.Equal("True False 1", j.Ativos("Classe", "EscolheCarroPanel") + " " + j.Prefs("fromContinue"));
 		j.Run("send MenuCampeonato VaiEscolheCarro");
-		Assert.Equal("False True", Ativos(j, "EscolheCarroPanel", "TabelaMuscle"));
+		Assert.Equal("False True", j.Ativos("EscolheCarroPanel", "TabelaMuscle"));
 		Assert.Contains("scene: 00_02_Menu", j.Run("key Escape"));
 	}
 
@@ -186,9 +176,9 @@ public class MenusRSETests
 		Assert.DoesNotContain("Piloto6", tela);
 		Assert.Contains("text Corridas: Races: 0/3", tela);
 		Assert.Equal(6, tela.Split('\n').Count(l => l.StartsWith("  text Pontos") && l.EndsWith(": 0")));
-		Assert.Equal("0 5 2", Prefs(j, "rset_Bruno_C", "rset_nNumOpp", "rset_nDifAtual"));
+		Assert.Equal("0 5 2", j.Prefs("rset_Bruno_C", "rset_nNumOpp", "rset_nDifAtual"));
 		Assert.Contains("scene: 00_00_Loading\nscene: Daytona", j.Run("send TabelaTouring GoToRace"));
-		Assert.Equal("1 5 6 rset_ RSE_Touring_2 0", Prefs(j, "souCh", "voltcar", "numLapsRSE", "nomeChampAtual", "rset_Veiculo", "isArcade"));
+		Assert.Equal("1 5 6 rset_ RSE_Touring_2 0", j.Prefs("souCh", "voltcar", "numLapsRSE", "nomeChampAtual", "rset_Veiculo", "isArcade"));
 		Assert.Equal("RSE_Touring_2 6 5 [RGBA(1.000, 0.000, 0.000, 1.000)]", string.Join(" ",
 			new[] { "selectedCar", "laps", "numberOfAiCars", "selectedCarColor" }.Select(m => j.Get("LevelLoadSettings", "IRDSLevelLoadVariables", m))));
 	}
@@ -217,7 +207,7 @@ public class MenusRSETests
 		Assert.Contains("text Piloto0: Ayrton\n  text Piloto1: Bruno\n  text Piloto2: Ana\n  text Piloto3: Carlos", tela);
 		Assert.Contains("text Pontos0: 29\n  text Pontos1: 26\n  text Pontos2: 25\n  text Pontos3: 16", tela);
 		Assert.Contains("text Lider: Ayrton\n  text SuaPosicao: 3rd\n  text CorridasFeitas: 2\n  text CorridasFaltam: 1", tela);
-		Assert.Equal("-29 -25 0", Prefs(j, "rset_Ayrton_C", "rset_Ana_C", "rset_geraDat"));
+		Assert.Equal("-29 -25 0", j.Prefs("rset_Ayrton_C", "rset_Ana_C", "rset_geraDat"));
 	}
 
 	[Theory]
@@ -236,9 +226,9 @@ public class MenusRSETests
 			PlayerPrefs.SetInt("rset_Ana_C", campeao ? -60 : -40);
 		});
 		j.Run("send MenuCampeonato VaiEscolheCarro");
-		Assert.Equal(campeao + " " + !campeao, Ativos(j, "Campeao", "PerdeuCampeonato"));
+		Assert.Equal(campeao + " " + !campeao, j.Ativos("Campeao", "PerdeuCampeonato"));
 		j.Run("send MenuCampeonato VaiClasse", "send EscolheCat Muscle");
-		Assert.Equal(campeao ? "1 RSE_Muscle" : "(none) RSE_Touring", j.Pref("rseChampAb_1").Split('\t').Last() + " " + Prefs(j, "fld"));
+		Assert.Equal(campeao ? "1 RSE_Muscle" : "(none) RSE_Touring", j.Pref("rseChampAb_1").Split('\t').Last() + " " + j.Prefs("fld"));
 	}
 
 	[Fact]
