@@ -67,14 +67,14 @@ public class Comandos
 		return new List<string>();
 	}
 
-	static GameObject Objeto(string nome)
+	static GameObject Objeto(string nome, string componente = null)
 	{
-		return Engine.Acha(nome) ?? throw new ArgumentException("no object named " + nome);
+		return Engine.Acha(nome, componente) ?? throw new ArgumentException("no object named " + nome);
 	}
 
 	static void Membro(string objeto, string componente, string membro, out object dono, out MemberInfo m)
 	{
-		GameObject go = Objeto(objeto);
+		GameObject go = Objeto(objeto, componente);
 		dono = componente == "GameObject" ? go : Engine.Componente(go, componente);
 		if (dono == null) throw new ArgumentException(objeto + " has no " + componente);
 		const BindingFlags flags = BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic;

@@ -77,10 +77,12 @@ namespace UnityEngine
 			return Objetos().Where(o => o.activeInHierarchy).SelectMany(o => o.Componentes.OfType<T>()).ToList();
 		}
 
-		// the object of that name, inactive ones too (the host's set/get/send)
-		public static GameObject Acha(string nome)
+		// the object of that name, inactive ones too (the host's set/get/send); of several active ones,
+		// the one that has the component asked for (tipo)
+		public static GameObject Acha(string nome, string tipo = null)
 		{
-			return GameObject.Find(nome) ?? Objetos().FirstOrDefault(o => o.name == nome);
+			return Objetos().FirstOrDefault(o => o.name == nome && o.activeInHierarchy && tipo != null && Componente(o, tipo) != null)
+				?? GameObject.Find(nome) ?? Objetos().FirstOrDefault(o => o.name == nome);
 		}
 
 		// a component of the object by its type's name (the host's set/get)
