@@ -17,7 +17,7 @@ public static partial class Cenas
 		GameObject manager = Novo("IRDSManager");
 		manager.AddComponent<IRDSManager>().montaCarro = MontaCarro;
 		manager.AddComponent<IRDSStatistics>();
-		Novo("IRDSCarGUI").AddComponent<IRDSCarGUI>();
+		IRDSCarGUI carGui = Novo("IRDSCarGUI").AddComponent<IRDSCarGUI>();
 		Novo("Wrong_Way");
 		Novo("Abertura");
 		Novo("Rain Storm Parent Mobile");
@@ -50,7 +50,8 @@ public static partial class Cenas
 		fps.AddComponent<GUIText>();
 		fps.AddComponent<HUDFPS>();
 		z_To_Mph mph = Novo("Velocimetro").AddComponent<z_To_Mph>();
-		mph.kph = GuiTexto("Kph", mph.gameObject);
+		// z_To_Mph reads the car GUI's odometer (km/h)
+		mph.kph = carGui.digitalOdometer = GuiTexto("Kph", mph.gameObject);
 		mph.mph = GuiTexto("Mph", mph.gameObject);
 	}
 

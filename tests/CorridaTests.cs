@@ -194,7 +194,7 @@ public class CorridaTests
 	public void J25_Velocidade_em_mph_e_quadros_por_segundo()
 	{
 		Jogo j = Desafio(1);
-		string s = j.Run("set Kph GUIText text 160", "wait 1", "show");
+		string s = j.Run("set Player IRDSCarControllInput carSpeed 160", "wait 1", "show");
 		Assert.Contains("guitext HUD_FPS: 50.00 FPS\n  guitext Mph: 100", s);
 		Assert.DoesNotContain("Kph", s);
 		Assert.Equal("int\t1", j.Pref("isMph"));

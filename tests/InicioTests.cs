@@ -32,6 +32,9 @@ public class InicioTests
 		Assert.Contains("label: Selected control: Steering Wheel", j.Show());
 		Assert.Contains("texture: tQuickRace", j.Run("click Done", "show"));
 		Assert.Equal("1 0 1 0.5", j.Prefs("isMph", "quality", "tCtrl", "sensi"));
+		// the race shows the player's speed in the unit chosen (160 km/h)
+		j.Run("wait 1", "click tQuickRace", "type Ana", "click \"Select Vehicle\"", "click bNext", "click bStart", "click \"Play Race\"", "frames 2");
+		Assert.Equal("MPH 99", j.Run("set Ana IRDSCarControllInput carSpeed 160", "frames 1", "get IRDSCarGUI IRDSCarGUI digitalOdometerType").Split(" = ")[1] + " " + j.Get("Kph", "GUIText", "text"));
 	}
 
 	[Fact]
