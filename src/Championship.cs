@@ -641,6 +641,7 @@ public class Championship : MonoBehaviour {
 					currentTrack=0;
 					cameraSelectVeiculo.SetActive(true);
 					loadedSettings.playerName=nomePiloto;
+					qtdeDriver=numOpponents+1;
 					driverList[qtdeDriver-1]=nomePiloto;
 						
 					PlayerPrefs.SetInt("atSize",atualSize);

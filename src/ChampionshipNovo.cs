@@ -674,6 +674,7 @@ public class ChampionshipNovo : MonoBehaviour {
 				pontuacaoPilotos[i] = 0;
 			}
 			loadedSettings.playerName = nomePiloto;
+			qtdeDriver = numOpponents + 1;
 			driverList[qtdeDriver-1] = nomePiloto;
 			PlayerPrefs.SetInt("atSize", atualSize);
 			for(int i = 0; i < driverList.Length;i++){

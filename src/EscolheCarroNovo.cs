@@ -21,7 +21,8 @@ public class EscolheCarroNovo : MonoBehaviour {
 	private IRDSLevelLoadVariables loadedSettings;
 	private ClasseCarros classe;
 
-	void Start () {
+	//no Awake, para que o menu (QuickRaceNovo) possa mudar o carro no seu Start
+	void Awake () {
 		CarregaLoadSettings();
 	}
 
@@ -81,15 +82,13 @@ public class EscolheCarroNovo : MonoBehaviour {
 	}
 
 	public void Inicia_Corrida(){
-		//QuickRaceNovo pode chamar antes do Start deste
-		if(loadedSettings == null){
-			loadedSettings = FindObjectOfType(typeof(IRDSLevelLoadVariables)) as IRDSLevelLoadVariables;
-		}
 		//como os outros menus que comecam a corrida, para a musica do menu
 		GameObject mMusica = GameObject.Find("Musica");
 		if(mMusica){
 			Destroy(mMusica);
 		}
+		//corrida rapida: nao conta como corrida do campeonato
+		PlayerPrefs.SetInt("souCh", 0);
 		PlayerPrefs.SetString("sctlRSE", loadedSettings.trackToRace);
 		Time.timeScale = 1f;
 		Application.LoadLevel("00_00_Loading");

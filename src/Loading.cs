@@ -16,6 +16,7 @@ public class Loading : MonoBehaviour {
 			sceneToLoad = PlayerPrefs.GetString ("sctlRSE");
 		}
 		PlayerPrefs.SetString ("sctl", string.Empty);
+		PlayerPrefs.SetString ("sctlRSE", sceneToLoad);
 		Time.timeScale = 1;
 		Application.LoadLevelAsync(sceneToLoad);
 	}

@@ -130,6 +130,7 @@ public class Menu_Novo_DORVENIX : MonoBehaviour
         {
             PlayerPrefs.SetInt("jatemCont", 1);
             PlayerPrefs.SetInt("tCtrl", 0);
+            PlayerPrefs.SetInt("RSE_CA", 0);
         }
         
         atualControle = PlayerPrefs.GetInt("tCtrl");
@@ -166,6 +167,7 @@ public class Menu_Novo_DORVENIX : MonoBehaviour
         if (d < 0.1f)
         {
             PlayerPrefs.SetFloat("sensi", 0.85f);
+            PlayerPrefs.SetFloat("stSensit", 0.85f);
             sensi = 0.85f;
         }
         else
@@ -595,6 +597,7 @@ public class Menu_Novo_DORVENIX : MonoBehaviour
                 PlaySound();
                 atualControle = a;
                 PlayerPrefs.SetInt("tCtrl", a);
+                PlayerPrefs.SetInt("RSE_CA", a);
             }
         }
         GUILayout.EndHorizontal();
@@ -641,6 +644,7 @@ public class Menu_Novo_DORVENIX : MonoBehaviour
             tempoCredits = Time.time + 1;
             menuAtual = 0;
             PlayerPrefs.SetFloat("sensi", sensi);
+            PlayerPrefs.SetFloat("stSensit", sensi);
         }
         GUILayout.EndHorizontal();
         GUILayout.EndVertical();
@@ -656,6 +660,7 @@ public class Menu_Novo_DORVENIX : MonoBehaviour
             tempoCredits = Time.time + 1;
             menuAtual = 0;
             PlayerPrefs.SetFloat("sensi", sensi);
+            PlayerPrefs.SetFloat("stSensit", sensi);
         }
     }
 

@@ -404,6 +404,7 @@ public class Menu_Principal : MonoBehaviour
 			atualControle = 0;
 			//seta no pref
 			PlayerPrefs.SetInt("tCtrl", 0);
+			PlayerPrefs.SetInt("RSE_CA", 0);
 		}
 	
 		//segundo toggle
@@ -413,6 +414,7 @@ public class Menu_Principal : MonoBehaviour
 			atualControle = 1;
 			//seta no pref
 			PlayerPrefs.SetInt("tCtrl", 1);
+			PlayerPrefs.SetInt("RSE_CA", 1);
 		}
 		controleTog[atualControle] = true;
 	
@@ -732,6 +734,7 @@ public class Menu_Principal : MonoBehaviour
 		atualControle = qcon;
 		//seta no playerpref
 		PlayerPrefs.SetInt("tCtrl", qcon);
+		PlayerPrefs.SetInt("RSE_CA", qcon);
 	}
 	//categoria do kart
 	private void Categoria(string cate)

@@ -54,6 +54,7 @@ public class Splash : MonoBehaviour
 		if(count < 1)
 		{
 			PlayerPrefs.SetString("sctlRSE", toLoad);
+			PlayerPrefs.SetString("sctl", string.Empty);
 			if(carregaOutroSplash)
 			{
 				Application.LoadLevel(toLoad);

@@ -82,6 +82,11 @@ public class CorridaTests
 		Assert.Equal("int\t1", j.Pref("rset_pisCont"));
 		Assert.Equal("int\t1", j.Pref("rset_geraDat"));
 		Assert.Equal(0, Engine.Erros);
+
+		// Restart in a race started from the Dorvenix menus reloads its track
+		j = new Jogo("000_DorvenixNovoMenu", demo: true);
+		j.Run("click tQuickRace", "type Ana", "click \"Select Vehicle\"", "frames 1", "click \"GO TO RACE!\"", "frames 2");
+		Assert.Contains("scene: 00_00_Loading\nscene: Daytona", j.Run("send GUI_RSE RestartGame"));
 	}
 
 	[Fact]
@@ -150,29 +155,35 @@ public class CorridaTests
 	[Fact]
 	public void J23_Controle_do_carro_volante_pedais_marchas_barra_vitoria_e_DNF()
 	{
-		Jogo j = new Jogo("00_02_Menu");
-		j.Run("send MenuRSE Opcoes", "send MenuRSE SobreControle", "send MenuRSE SaiOpcoes", "send DemoVersion Inicia_Corrida", "frames 2");
+		// from the Dorvenix menu on a fresh save: tilt steers (sensitivity 0.85); then the wheel chosen in Options
+		Jogo j = new Jogo("000_DorvenixNovoMenu", demo: true);
+		string[] corrida = { "click tQuickRace", "type Ana", "click \"Select Vehicle\"", "frames 1", "click \"GO TO RACE!\"", "frames 3" };
+		j.Run(corrida);
+		j.Run("tilt 0.6");
+		Assert.Equal(0.492f, F(j.Get("Ana", "MobileControlDorvenix", "steering")), 3);
+		j.Run("send Menu_Game_IN Pausa_Jogo", "click Yes", "frames 1", "click tOptions", "click ctrlWheel", "click Done", "wait 1");
+		j.Run(corrida);
 		Assert.Equal("True", j.Ativos("ControleVolante"));
 		Assert.Equal("False", j.Ativos("ControleTilt"));
 		j.Run("touch 265 190");
-		Assert.Equal(0.5f, F(j.Get("Player", "MobileControlDorvenix", "steering")), 3);
+		Assert.Equal(0.5f, F(j.Get("Ana", "MobileControlDorvenix", "steering")), 3);
 		Assert.Equal("(0.0, 0.0, 190.0)", j.Get("VolanteModelo", "Transform", "localEulerAngles"));
 		j.Run("send Controles AceleradorIn");
-		Assert.Equal(0.6f, F(j.Get("Player", "MobileControlDorvenix", "throttle")), 3);
+		Assert.Equal(0.6f, F(j.Get("Ana", "MobileControlDorvenix", "throttle")), 3);
 		j.Run("send GUI_RSE SobeMarcha");
-		Assert.Equal("0", j.Get("Player", "MobileControlDorvenix", "throttle"));
-		j.Run("wait 1", "set Player Drivetrain rpm 4000", "set Player Drivetrain velo 30", "frames 2");
-		Assert.Equal("1", j.Get("Player", "MobileControlDorvenix", "throttle"));
+		Assert.Equal("0", j.Get("Ana", "MobileControlDorvenix", "throttle"));
+		j.Run("wait 1", "set Ana Drivetrain rpm 4000", "set Ana Drivetrain velo 30", "frames 2");
+		Assert.Equal("1", j.Get("Ana", "MobileControlDorvenix", "throttle"));
 		Assert.Contains("text BarraVeloc: 108\n  text BarraMarcha: 2\n", j.Show());
 		Assert.Equal("True", j.Ativos("Segmento4"));
 		Assert.Equal("False", j.Ativos("Segmento5"));
 
 		j.Run("send GUI_RSE DesceMarcha", "wait 6");
-		j.Run(Cruza("Player", 15));
+		j.Run(Cruza("Ana", 9));
 		Assert.Equal("True", j.Ativos("TelaWinner"));
-		Assert.Equal("1", j.Get("Player", "MobileControlDorvenix", "throttle"));
+		Assert.Equal("1", j.Get("Ana", "MobileControlDorvenix", "throttle"));
 		j.Run("send GUI_RSE SetDnf");
-		Assert.Equal("0", j.Get("Player", "MobileControlDorvenix", "throttle"));
+		Assert.Equal("0", j.Get("Ana", "MobileControlDorvenix", "throttle"));
 		Assert.Contains("scene: 00_02_Menu", j.Run("send GUI_RSE ExitGame"));
 		Assert.Equal(0, Engine.Erros);
 	}

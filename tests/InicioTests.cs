@@ -8,7 +8,8 @@ public class InicioTests
 	[Fact]
 	public void J01_Splash_conta_e_carrega_o_menu_pelo_Loading_e_a_musica_vive_ate_a_corrida()
 	{
-		Jogo j = new Jogo("00_Splash");
+		// a "sctl" stored and never loaded (the demo notice left by Escape) does not win at the next start
+		Jogo j = new Jogo("00_Splash", antes: () => PlayerPrefs.SetString("sctl", "00_01_CenaDemoQuick"));
 		Assert.Contains("guitext Contagem: Count: 4", j.Show());
 		Assert.Contains("scene: 00_00_Loading\nscene: 000_DorvenixNovoMenu", j.Run("wait 5"));
 		j.Run("click tQuickRace", "type Ana", "click \"Select Vehicle\"");
@@ -140,6 +141,9 @@ public class InicioTests
 		Assert.Equal(cf + " " + (demo ? 1 : 0), j.Prefs("cf", "androidDevice"));
 		Assert.Equal(demo.ToString(), j.Get("SwipeControl", "SwipeControl", "souDemo"));
 		Assert.Equal(jogo.ToString(), j.Get("MainMenu", "Menu_Principal", "meuQualJogo"));
+		// the menu stores the category QualJogo stored
+		j.Run("send MainMenu VaiQuick");
+		Assert.Equal(cf, j.Prefs("cf"));
 	}
 
 	[Fact]

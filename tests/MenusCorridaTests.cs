@@ -63,13 +63,15 @@ public class MenusCorridaTests
 	[Fact]
 	public void J14_Novo_campeonato_zera_placar_veiculo_tabela_e_Play()
 	{
-		Jogo j = new Jogo("00_00_Championship", antes: () => Prefs(("voltcar", 5), ("zPosC_2", -30)));
+		// a new save (no "voltcar") with the form's 5 opponents: each driver once on the grid
+		Jogo j = new Jogo("00_00_Championship", antes: () => Prefs(("zPosC_2", -30)));
 		string tela = j.Run("click \"New Championship\"", "click \"Select Vehicle\"", "show");
 		Assert.Contains("label: Please set a Pilot Name", tela);
 		j.Run("click OK!", "type Ana", "click \"Select Vehicle\"", "click Next", "click Done");
 		tela = j.Show();
 		Assert.Contains("window: Continue Championship", tela);
 		Assert.Contains("label: Races:   0 / 7", tela);
+		Assert.Contains("label: 1\n    label: Ayrton\n    label: 0", tela);
 		Assert.Contains("label: 6\n    label: Ana\n    label: 0", tela);
 		Assert.Equal("0", j.Prefs("zPosC_2"));
 		Assert.Contains("window: Play or Watch?", j.Run("click \"Next Race\"", "show"));
@@ -103,7 +105,7 @@ public class MenusCorridaTests
 	[Fact]
 	public void J15_Novo_campeonato_carrossel_de_carros_tabela_e_Play()
 	{
-		Jogo j = new Jogo("00_00_CarSelec_Champ", antes: () => Prefs(("voltcar", 5)));
+		Jogo j = new Jogo("00_00_CarSelec_Champ");
 		string tela = j.Run("click \"New Championship\"", "type Ana", "click \"Select Vehicle\"", "show");
 		Assert.Contains("button: bStart", tela);
 		Assert.Equal("True False", j.Ativos("CarSelect", "FundoMenu"));
@@ -111,6 +113,7 @@ public class MenusCorridaTests
 		Assert.Equal("True False", j.Ativos("NA2", "NA1"));
 		tela = j.Run("click bStart", "show");
 		Assert.Contains("window: Continue Championship", tela);
+		Assert.Contains("label: 1\n    label: Ayrton\n    label: 0", tela);
 		Assert.Contains("label: 6\n    label: Ana\n    label: 0", tela);
 		j.Run("click \"Next Race\"");
 		Assert.Contains("scene: 00_00_Loading\nscene: Daytona", j.Run("click \"Play Race\""));

@@ -181,6 +181,9 @@ public class MenusRSETests
 		Assert.Equal("1 5 6 rset_ RSE_Touring_2 0", j.Prefs("souCh", "voltcar", "numLapsRSE", "nomeChampAtual", "rset_Veiculo", "isArcade"));
 		Assert.Equal("RSE_Touring_2 6 5 [RGBA(1.000, 0.000, 0.000, 1.000)]", string.Join(" ",
 			new[] { "selectedCar", "laps", "numberOfAiCars", "selectedCarColor" }.Select(m => j.Get("LevelLoadSettings", "IRDSLevelLoadVariables", m))));
+		// a quick race from the car choice after it is not counted as a championship race
+		j.Run("load 00_04_EscolheCarro", "send EscolheCarro Inicia_Corrida", "frames 2", "send GUI_RSE ExitGameChamp");
+		Assert.Equal("0 0", j.Prefs("souCh", "rset_pisCont"));
 	}
 
 	[Fact]
@@ -237,7 +240,7 @@ public class MenusRSETests
 		Jogo j = new Jogo("00_02_Menu", antes: () => PlayerPrefs.SetInt("androidDevice", 1));
 		string eventos = j.Run("send MenuRSE GoQuickRaceMenu", "frames 1");
 		Assert.Contains("scene: 00_00_Loading\nscene: 00_02_Menu_QuickRaceDEMO\nsound: menuSound\nscene: 00_00_Loading\nscene: Richmond", eventos);
-		Assert.Equal("Richmond 3 5", string.Join(" ", new[] { "trackToRace", "laps", "numberOfAiCars" }.Select(m => j.Get("LevelLoadSettings", "IRDSLevelLoadVariables", m))));
+		Assert.Equal("Richmond 3 5 NA5", string.Join(" ", new[] { "trackToRace", "laps", "numberOfAiCars", "selectedCar" }.Select(m => j.Get("LevelLoadSettings", "IRDSLevelLoadVariables", m))));
 		j = new Jogo("00_02_Menu_QuickRaceDEMO");
 		Assert.DoesNotContain("scene:", j.Run("frames 2"));
 	}
