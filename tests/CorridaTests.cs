@@ -29,6 +29,9 @@ public class CorridaTests
 		return j;
 	}
 
+	// the Dorvenix menu's quick race in the demo game: the form, the demo notice's "GO TO RACE!", the demo race
+	internal static readonly string[] CorridaDemo = { "click tQuickRace", "type Ana", "click \"Select Vehicle\"", "frames 1", "click \"GO TO RACE!\"", "frames 3" };
+
 	internal static float F(string s) { return float.Parse(s, CultureInfo.InvariantCulture); }
 	// "(x, y, z)" as printed by get
 	internal static float[] V(string s) { return System.Array.ConvertAll(s.Trim('(', ')').Split(", "), F); }
@@ -85,7 +88,7 @@ public class CorridaTests
 
 		// Restart in a race started from the Dorvenix menus reloads its track
 		j = new Jogo("000_DorvenixNovoMenu", demo: true);
-		j.Run("click tQuickRace", "type Ana", "click \"Select Vehicle\"", "frames 1", "click \"GO TO RACE!\"", "frames 2");
+		j.Run(CorridaDemo);
 		Assert.Contains("scene: 00_00_Loading\nscene: Daytona", j.Run("send GUI_RSE RestartGame"));
 	}
 
@@ -157,12 +160,11 @@ public class CorridaTests
 	{
 		// from the Dorvenix menu on a fresh save: tilt steers (sensitivity 0.85); then the wheel chosen in Options
 		Jogo j = new Jogo("000_DorvenixNovoMenu", demo: true);
-		string[] corrida = { "click tQuickRace", "type Ana", "click \"Select Vehicle\"", "frames 1", "click \"GO TO RACE!\"", "frames 3" };
-		j.Run(corrida);
+		j.Run(CorridaDemo);
 		j.Run("tilt 0.6");
 		Assert.Equal(0.492f, F(j.Get("Ana", "MobileControlDorvenix", "steering")), 3);
 		j.Run("send Menu_Game_IN Pausa_Jogo", "click Yes", "frames 1", "click tOptions", "click ctrlWheel", "click Done", "wait 1");
-		j.Run(corrida);
+		j.Run(CorridaDemo);
 		Assert.Equal("True", j.Ativos("ControleVolante"));
 		Assert.Equal("False", j.Ativos("ControleTilt"));
 		j.Run("touch 265 190");
