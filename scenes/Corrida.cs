@@ -153,6 +153,10 @@ public static partial class Cenas
 		pit.eu = spotter;
 		pit.carInside = Clip("carInside");
 		pit.carOutside = Clip("carOutside");
+		pit.carStillInside = Clip("carStillInside");
+		pit.carStillOutside = Clip("carStillOutside");
+		pit.clearInside = Clip("clearInside");
+		pit.clearOutside = Clip("clearOutside");
 		for (int lado = 0; lado < 2; lado++)
 		{
 			GameObject sensor = Novo(lado == 0 ? "SensorEsquerdo" : "SensorDireito", spotter);

@@ -6,6 +6,8 @@ public static partial class Cenas
 {
 	static readonly string[] pistasCampeonato = { "Daytona", "Talladega", "Richmond", "Bristol", "Martinsville", "Charlotte", "Texas" };
 	static readonly int[] voltasCampeonato = { 5, 5, 8, 10, 10, 6, 6 };
+	// the tracks raced three wide
+	static readonly string[] pistasTresLado = { "Daytona", "Talladega" };
 
 	static ChooseCar EscolheVeiculo(GameObject menu, bool temPlayOrWatch)
 	{
@@ -38,7 +40,7 @@ public static partial class Cenas
 		Define(menu, "tracks", pistas);
 		Define(menu, "laps", voltas);
 		bool[] tresLado = new bool[pistas.Length];
-		for (int i = 0; i < pistas.Length; i++) tresLado[i] = voltas[i] <= 5;
+		for (int i = 0; i < pistas.Length; i++) tresLado[i] = System.Array.IndexOf(pistasTresLado, pistas[i]) >= 0;
 		Define(menu, "isThreeWide", tresLado);
 		Define(menu, "driverList", Pilotos(12));
 		Define(menu, "opTog", Marcas(3));

@@ -66,7 +66,7 @@ public class AudioPitManager : MonoBehaviour {
 		atualTempoNextAudio = Time.time + tempoNextAudio;
 		if(!statusAudio){
 			statusAudio = true;
-			audio.PlayOneShot(carInside,0.7f);
+			audio.PlayOneShot(carStillInside,0.7f);
 			Debug.Log("Car Still Inside "+Random.Range(1,500));
 		}
 	}
@@ -75,7 +75,7 @@ public class AudioPitManager : MonoBehaviour {
 		atualTempoNextAudio = Time.time + tempoNextAudio;
 		if(!statusAudio){
 			statusAudio = true;
-			audio.PlayOneShot(carOutside,0.7f);
+			audio.PlayOneShot(carStillOutside,0.7f);
 			Debug.Log("Car Still Outside "+Random.Range(1,500));
 		}
 	}
@@ -84,7 +84,7 @@ public class AudioPitManager : MonoBehaviour {
 		atualTempoNextAudio = Time.time + tempoNextAudio;
 		if(!statusAudio){
 			statusAudio = true;
-			audio.PlayOneShot(carOutside,0.7f);
+			audio.PlayOneShot(clearOutside,0.7f);
 			Debug.Log("Clear Outside "+Random.Range(1,500));
 		}
 	}
@@ -93,7 +93,7 @@ public class AudioPitManager : MonoBehaviour {
 		atualTempoNextAudio = Time.time + tempoNextAudio;
 		if(!statusAudio){
 			statusAudio = true;
-			audio.PlayOneShot(carOutside,0.7f);
+			audio.PlayOneShot(clearInside,0.7f);
 			Debug.Log("Clear Inside "+Random.Range(1,500));
 		}
 	}

@@ -485,7 +485,7 @@ public class In_Game_GUI : MonoBehaviour
 										GUILayout.Label ("  0" + cont + "  -  " + drv.GetDriverName () + "   -   " + drv.GetFastestLapTimeString ());
 								}
 						tempoFloatAtual = drv.GetFastestLapTime ();
-						if (tempoFloatAtual != 0f && tempoFloatAtual < tempoFloatBater) {
+						if (cont == stat.GetCurrentCarPosition () && tempoFloatAtual != 0f && tempoFloatAtual < tempoFloatBater) {
 							passei = true;
 						}
 							

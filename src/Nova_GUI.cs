@@ -15,7 +15,7 @@ public class Nova_GUI : MonoBehaviour {
 	// Update is called once per frame
 	void Update () {
 		foreach (IRDSCarControllerAI aiInstance in stat.GetAllDrivers()) {
-			tempoVolta.text = aiInstance.GetCurrentLapTimeString();
+			if (aiInstance.IsPlayer) tempoVolta.text = aiInstance.GetCurrentLapTimeString();
 		}
 	}
 }

@@ -150,7 +150,7 @@ public class Select_Track : MonoBehaviour {
 		}
 		else if(qualMenu == 11)
 		{
-			menuPistas.SetActive(false);
+			menuPistas.SetActive(true);
 		}
 		else if(qualMenu == 12)
 		{

@@ -151,5 +151,18 @@ public class CorridaRegrasTests
 		j.Run(Cruza("Player", 3));
 		j.Run("wait 10.1", "click Continue");
 		Assert.Equal("int\t1002", j.Pref("carNumbers"));
+
+		// a computer's lap under the time opens nothing
+		j = new Jogo("Daytona", antes: () =>
+		{
+			PlayerPrefs.SetInt("isC", 1);
+			PlayerPrefs.SetInt("mRaceType", 3);
+			PlayerPrefs.SetFloat("tBestLapFloat", 21.5f);
+			PlayerPrefs.SetInt("carNumbersAnT", 1);
+			PlayerPrefs.SetInt("carNumbers", 1001);
+			PlayerPrefs.SetInt("carNumbersAt", 1001);
+		});
+		j.Run("wait 6", "send IRDSManager OnTriggerEnter Ayrton", "wait 22", "send IRDSManager OnTriggerEnter Player", "set Player IRDSCarControllerAI endRace true", "wait 10.1", "click Continue");
+		Assert.Equal("int\t1001", j.Pref("carNumbers"));
 	}
 }

@@ -152,6 +152,9 @@ public class CorridaTests
 		Assert.Contains("text TempoVolta: 00:00.000", j.Show());
 		Assert.Contains("text TempoVolta: 00:02.0", j.Run("wait 7", "show"));
 		Assert.Contains("text TempoVolta: 00:00.0", j.Run("send IRDSManager OnTriggerEnter Player", "show"));
+		// with other cars on the track, the player's
+		j = Desafio(0);
+		Assert.Contains("text TempoVolta: 00:00.0", j.Run("wait 7", "send IRDSManager OnTriggerEnter Player", "show"));
 		Assert.Equal(0, Engine.Erros);
 	}
 
@@ -298,6 +301,9 @@ public class CorridaTests
 		Assert.Contains("sound: carOutside", e);
 		Assert.DoesNotContain("carInside", e);
 		Assert.DoesNotContain("sound:", j.Run("set Diego Transform position 0,0,-18", "wait 2", "set Ayrton Transform position -2,0,-6", "frames 2"));
+		// a side cleared after the pause: the sensors' message, each with its own clip
+		Assert.Contains("sound: clearInside", j.Run("set Ayrton Transform position 0,0,-6", "wait 2", "send Spotter Receive_ClearInside"));
+		Assert.Contains("sound: clearOutside", j.Run("wait 2", "send Spotter Receive_ClearOutside"));
 		Assert.Equal(0, Engine.Erros);
 	}
 

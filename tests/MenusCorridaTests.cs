@@ -149,6 +149,10 @@ public class MenusCorridaTests
 		Jogo j = new Jogo("00_00_Challenge");
 		Assert.Contains("window: Select your challenge\n    button: Challenge 1 - Daytona Sprint\n    button: Challenge 2 - Richmond Time Attack\n    button: Challenge 3 - Bristol Last Man Standing", j.Show());
 		Assert.Contains("scene: 000_DorvenixNovoMenu", j.Run("key Escape"));
+		// its Play or Watch window races Richmond as the other menus do: not three wide
+		j = new Jogo("00_00_Challenge");
+		j.Run("set ChallengeMenu Challenge_Menu_DORVENIX currentTrack 1", "set ChallengeMenu Challenge_Menu_DORVENIX qualMenu 92", "frames 1", "click \"Play Race\"");
+		Assert.Equal("Richmond False", Ajustes(j, "trackToRace", "threeWideStyle"));
 	}
 
 	[Fact]
@@ -172,6 +176,9 @@ public class MenusCorridaTests
 		Assert.Equal("Bristol 20 NA2 7 False Ana", Ajustes(j, "trackToRace", "laps", "selectedCar", "numberOfAiCars", "threeWideStyle", "playerName"));
 		Assert.Equal("NA2 20 0 0 0", j.Prefs("nVeiculo", "volt", "jW", "isC", "mRaceType"));
 		Assert.Equal(0, Engine.Erros);
+		// started at the track menu (nCMenu 11), its track list shows
+		j = new Jogo("00_00_SelectTrack", antes: () => Prefs(("nCMenu", 11)));
+		Assert.Equal("False True", j.Ativos("MenuCarros", "MenuPistas"));
 	}
 
 	[Fact]
