@@ -36,6 +36,7 @@ public static partial class Cenas
 		m.tShadowOn = Novo("ShadowOn", o).AddComponent<Toggle>();
 		m.tShadowOff = Novo("ShadowOff", o).AddComponent<Toggle>();
 		m.sliderArcade = Novo("SliderArcade", o).AddComponent<Slider>();
+		m.sliderArcade.onValueChanged.AddListener(m.ChangeArcadeValue);
 		m.sliderSensit = Novo("SliderSensit", o).AddComponent<Slider>();
 		m.controlesConfig = Varios("Controle", 3, o);
 		m.camNames = new[] { "Chase", "Cockpit", "Bumper", "TV" };

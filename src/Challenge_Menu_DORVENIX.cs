@@ -150,7 +150,9 @@ public class Challenge_Menu_DORVENIX : MonoBehaviour
 			chooseCar.Inicia_Corrida();
 		
 		}
-		qualMenu = 1; //Navegar para os menus
+		else{
+			qualMenu = 1; //Navegar para os menus
+		}
 	}
 	
 	// Update is called once per frame
@@ -188,7 +190,7 @@ public class Challenge_Menu_DORVENIX : MonoBehaviour
 			
 		}
 		else if(qualMenu == 92){ //Janela que aparece quando se clica em Next Race == Select Play or Watch
-			rctWindowSelectVehicle = GUILayout.Window(7, rctWindowPlayWatch, PlayOrWatch, "Play or Watch?", GUI.skin.GetStyle("window"));
+			rctWindowPlayWatch = GUILayout.Window(7, rctWindowPlayWatch, PlayOrWatch, "Play or Watch?", GUI.skin.GetStyle("window"));
 		}
 	}
 	
@@ -398,6 +400,7 @@ public class Challenge_Menu_DORVENIX : MonoBehaviour
 					//Ativa Camera de Seleção do veiculo
 					cameraSelectVeiculo.SetActive(true);
 					loadedSettings.playerName = nomePiloto;
+					qtdeDriver = numOpponents + 1;
 					driverList[qtdeDriver-1] = nomePiloto;
 					PlayerPrefs.SetInt("atSize",atualSize);
 					qualMenu = 4; //Chama janela da Selecao de Veiculos

@@ -256,7 +256,7 @@ public class Championship : MonoBehaviour {
 		}
 		else if (qualMenu==92)
 		{
-			rctWindowSelectVehicle=GUILayout.Window(7, rctWindowPlayWatch, PlayOrWatch, "Play or Watch?");
+			rctWindowPlayWatch=GUILayout.Window(7, rctWindowPlayWatch, PlayOrWatch, "Play or Watch?");
 		}
 		else if(qualMenu==99)
 		{
@@ -650,6 +650,7 @@ public class Championship : MonoBehaviour {
 					{
 						tabPontos[r,0]=driverList[r];
 						tabPontos[r,1]="0";
+						pontuacaoPilotos[r]=0;
 						
 					}
 					// Zera Posição 

@@ -278,7 +278,7 @@ public class ChampionshipNovo : MonoBehaviour {
 				GUI.skin = gSkin;
 		}else if(qualMenu == 92)
 		{
-			rctWindowSelectVehicle = GUILayout.Window(7, rctWindowPlayWatch, PlayOrWatch, "Play or Watch?", GUI.skin.GetStyle("window"));
+			rctWindowPlayWatch = GUILayout.Window(7, rctWindowPlayWatch, PlayOrWatch, "Play or Watch?", GUI.skin.GetStyle("window"));
 			
 		}else if(qualMenu == 99)//Aviso
 		{

@@ -1028,7 +1028,7 @@ public class Menu_Novo_DORVENIX : MonoBehaviour
                     if(nomePiloto == string.Empty)
                     {
                         menuAtual = 99;
-                        previousMenu = 20;
+                        previousMenu = 21;
                         msgAviso = "Please set a Pilot Name";
                     }
                     else

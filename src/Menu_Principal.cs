@@ -294,7 +294,7 @@ public class Menu_Principal : MonoBehaviour
 		{
 			GUI.skin = gSkin;
 			
-			rctWindowOptions = GUILayout.Window(65, rctWindowCredits, Creditos, "Credits", GUI.skin.GetStyle("window"));
+			rctWindowCredits = GUILayout.Window(65, rctWindowCredits, Creditos, "Credits", GUI.skin.GetStyle("window"));
 		}
 		else if(menuAtual == 5)
 		{

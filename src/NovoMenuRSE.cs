@@ -73,6 +73,7 @@ public class NovoMenuRSE : MonoBehaviour {
 			textShadow.text = "OFF";
 		} else {
 			textShadow.text = "ON";
+			shadow = true;
 		}
 
 
@@ -186,7 +187,7 @@ public class NovoMenuRSE : MonoBehaviour {
 		optionsMenu.SetActive(true);
 	}
 	public void SaiOpcoes(){
-		PlayerPrefs.SetFloat("arcStrength",0.3f);
+		PlayerPrefs.SetFloat("arcStrength",myArcadeS);
 		PlayerPrefs.SetFloat("stSensit",mySteerSensit);
 		PlayerPrefs.SetInt("RSE_CA",controleAtual);
 		if(nomeJogador.text != string.Empty){

@@ -166,7 +166,7 @@ public class QuickRace_Menu : MonoBehaviour {
 		} else if (qualMenu == 4) {
 			rctWindowSelectVehicle = GUILayout.Window(6, rctWindowSelectVehicle, SelectVehicle, "Select your vehicle", gSkin.GetStyle("window"));
 		} else if (qualMenu == 92) {
-			rctWindowSelectVehicle = GUILayout.Window(7, rctWindowPlayWatch, PlayOrWatch, "Play or Watch?", gSkin.GetStyle("window"));
+			rctWindowPlayWatch = GUILayout.Window(7, rctWindowPlayWatch, PlayOrWatch, "Play or Watch?", gSkin.GetStyle("window"));
 		} else if (qualMenu == 99) {
 			rctWindowAviso = GUILayout.Window(0, rctWindowAviso, Aviso, "Warning!", gSkin.GetStyle("window"));
 		} else if (qualMenu == 543) {
@@ -360,6 +360,7 @@ public class QuickRace_Menu : MonoBehaviour {
 				currentTrack = 0;
 				cameraSelectVeiculo.SetActive(true);
 				loadedSettings.playerName = nomePiloto;
+				qtdeDriver = numOpponents + 1;
 				driverList[qtdeDriver-1] = nomePiloto;
 				PlayerPrefs.SetInt("atSize",atualSize);
 				qualMenu = 4;
