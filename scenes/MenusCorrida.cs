@@ -9,6 +9,11 @@ public static partial class Cenas
 	// the tracks raced three wide
 	static readonly string[] pistasTresLado = { "Daytona", "Talladega" };
 
+	static bool[] TresLado(string[] pistas)
+	{
+		return System.Array.ConvertAll(pistas, p => System.Array.IndexOf(pistasTresLado, p) >= 0);
+	}
+
 	static ChooseCar EscolheVeiculo(GameObject menu, bool temPlayOrWatch)
 	{
 		ChooseCar c = Novo("ChooseCar").AddComponent<ChooseCar>();
@@ -39,9 +44,7 @@ public static partial class Cenas
 		Define(menu, "menuSound", Clip("menuSound"));
 		Define(menu, "tracks", pistas);
 		Define(menu, "laps", voltas);
-		bool[] tresLado = new bool[pistas.Length];
-		for (int i = 0; i < pistas.Length; i++) tresLado[i] = System.Array.IndexOf(pistasTresLado, pistas[i]) >= 0;
-		Define(menu, "isThreeWide", tresLado);
+		Define(menu, "isThreeWide", TresLado(pistas));
 		Define(menu, "driverList", Pilotos(12));
 		Define(menu, "opTog", Marcas(3));
 		Define(menu, "sizeTog", Marcas(3));
@@ -115,7 +118,7 @@ public static partial class Cenas
 		s.carNames = Carros("NA", 5);
 		s.trackNames = new[] { "Daytona", "Talladega", "Richmond", "Bristol" };
 		s.trackLaps = new[] { 5, 5, 8, 10 };
-		s.isThreeWide = new[] { true, true, false, false };
+		s.isThreeWide = TresLado(s.trackNames);
 		s.challengesList = new[] {
 			new Select_Track.ListaChallenges("Daytona Sprint", 1000, "Daytona", 5, 3, 0, 0, 0f, string.Empty, 0f, 0f, 0, 1, true),
 			new Select_Track.ListaChallenges("Richmond Time to Beat", 1001, "Richmond", 0, 3, 1, 0, 21.5f, "00:21.500", 0f, 21.5f, 3, 1, false),

@@ -119,7 +119,7 @@ public static partial class Cenas
 			c.classToLoad = pastas[i];
 			c.pistas = new[] { "Daytona", "Richmond", "Bristol" };
 			c.laps = new[] { 3, 4, 5 };
-			c.threeWide = new[] { true, false, false };
+			c.threeWide = TresLado(c.pistas);
 			c.arcade = Marcas(3);
 			c.pilotos = Pilotos(12);
 			c.pontosPilotos = new int[12];
