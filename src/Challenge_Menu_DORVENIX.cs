@@ -102,7 +102,7 @@ public class Challenge_Menu_DORVENIX : MonoBehaviour
 		mMusica = GameObject.Find("Musica");
 		PlayerPrefs.SetInt("sfp",showFPS); //Envia para o GUI do Chase Internal
 		loadText.SetActive(false);
-		Screen.sleepTimeout = -1; //Impede que a Tela escureça durante corridas
+		Screen.sleepTimeout = SleepTimeout.NeverSleep; //Impede que a Tela escureça durante corridas
 		catToRace = PlayerPrefs.GetString("cf");
 		nomePiloto = PlayerPrefs.GetString("pilotName");
 		contDiff = PlayerPrefs.GetInt("cDif");

@@ -94,7 +94,7 @@ public class Championship : MonoBehaviour {
 	void Start () {
 		mMusica=GameObject.Find("Musica");
 		loadText.SetActive(false);
-		Screen.sleepTimeout=-1;
+		Screen.sleepTimeout=SleepTimeout.NeverSleep;
 		catToRace=PlayerPrefs.GetString("cf");
 		
 		int viemDireto=PlayerPrefs.GetInt("vDiretoC");

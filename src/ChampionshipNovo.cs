@@ -108,7 +108,7 @@ public class ChampionshipNovo : MonoBehaviour {
 		Time.timeScale = 1; 
 	
 		mMusica = GameObject.Find ("Musica");
-		Screen.sleepTimeout = -1;
+		Screen.sleepTimeout = SleepTimeout.NeverSleep;
 		catToRace = PlayerPrefs.GetString("cf");
 		int	posVoltarChampionship = PlayerPrefs.GetInt("vDiretoC");
 		if(PlayerPrefs.GetString("prVz") ==  "")

@@ -146,7 +146,7 @@ public class Menu_Principal : MonoBehaviour
 		
 		
 		//force sleep 
-		Screen.sleepTimeout = (int) SleepTimeout.NeverSleep;
+		Screen.sleepTimeout = SleepTimeout.NeverSleep;
 	}//fim start
 	//--------------------------------------------------------------------------------------------------
 	

@@ -84,7 +84,7 @@ public class QuickRaceNovo : MonoBehaviour {
 
 		PlayerPrefs.SetInt("sfp",showFPS);
 
-		Screen.sleepTimeout = -1;
+		Screen.sleepTimeout = SleepTimeout.NeverSleep;
 
 		catToRace = PlayerPrefs.GetString("cf");
 		
