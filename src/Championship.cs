@@ -135,9 +135,7 @@ public class Championship : MonoBehaviour {
 			// Atualiza POntuacao de todos!!!
 			for(int g=0;g<driverList.Length;g++)
 			{
-				int zTemp=PlayerPrefs.GetInt("zPosC_"+(g));
-				
-				pontuacaoPilotos[g]=zTemp;
+				pontuacaoPilotos[g]=PlayerPrefs.GetInt("zPosC_"+(g));
 				
 			}
 							// Verifica se tem que computar a pontuação do piloto					
@@ -188,9 +186,7 @@ public class Championship : MonoBehaviour {
 							// Atualiza POntuacao de todos!!!
 							for(int a=0;a<driverList.Length;a++)
 							{
-								int zTemp=PlayerPrefs.GetInt("zPosC_"+(a));
-								
-								pontuacaoPilotos[a]=zTemp;
+								pontuacaoPilotos[a]=PlayerPrefs.GetInt("zPosC_"+(a));
 								
 							}
 					}
@@ -390,9 +386,7 @@ public class Championship : MonoBehaviour {
 					// Atualiza POntuacao de todos!!!
 					for(int g=0;g<driverList.Length;g++)
 					{
-						int zTemp=PlayerPrefs.GetInt("zPosC_"+(g));
-					
-						pontuacaoPilotos[g]=zTemp;
+						pontuacaoPilotos[g]=PlayerPrefs.GetInt("zPosC_"+(g));
 				
 					}
 							// Verifica se tem que computar a pontuação do piloto					
@@ -443,9 +437,7 @@ public class Championship : MonoBehaviour {
 								// Atualiza POntuacao de todos!!!
 								for(int a=0;a<driverList.Length;a++)
 								{
-									int zTemp=PlayerPrefs.GetInt("zPosC_"+(a));
-									
-									pontuacaoPilotos[a]=zTemp;
+									pontuacaoPilotos[a]=PlayerPrefs.GetInt("zPosC_"+(a));
 									
 								}
 						}
@@ -462,9 +454,7 @@ public class Championship : MonoBehaviour {
 					// Atualiza POntuacao de todos!!!
 					for(int g=0;g<driverList.Length;g++)
 					{
-						int zTemp=PlayerPrefs.GetInt("zPosC_"+(g));
-						
-						pontuacaoPilotos[g]=zTemp;
+						pontuacaoPilotos[g]=PlayerPrefs.GetInt("zPosC_"+(g));
 						
 					}
 					
@@ -513,9 +503,7 @@ public class Championship : MonoBehaviour {
 								// Atualiza POntuacao de todos!!!
 								for(int a=0;a<driverList.Length;a++)
 								{
-									int zTemp=PlayerPrefs.GetInt("zPosC_"+(a));
-									
-									pontuacaoPilotos[a]=zTemp;
+									pontuacaoPilotos[a]=PlayerPrefs.GetInt("zPosC_"+(a));
 									
 								}
 						}

@@ -143,8 +143,7 @@ public class ChampionshipNovo : MonoBehaviour {
 
 		
 			for(int i = 0; i < driverList.Length;i++){
-				int posComPontosNovo = PlayerPrefs.GetInt("zPosC_"+i);
-				pontuacaoPilotos[i] = posComPontosNovo;
+				pontuacaoPilotos[i] = PlayerPrefs.GetInt("zPosC_"+i);
 			}
 
 			computarPontos = PlayerPrefs.GetInt("compPont");
@@ -171,8 +170,7 @@ public class ChampionshipNovo : MonoBehaviour {
 			else if(computarPontos == 2)
 			{
 			for(int i = 0; i < driverList.Length;i++){
-				int posC = PlayerPrefs.GetInt("zPosC_"+i); 
-				pontuacaoPilotos[i] = posC;
+				pontuacaoPilotos[i] = PlayerPrefs.GetInt("zPosC_"+i);
 			}
 		}
 
@@ -453,8 +451,7 @@ public class ChampionshipNovo : MonoBehaviour {
 			
 			
 			for(int i = 0; i < driverList.Length;i++){
-				int posComPontos = PlayerPrefs.GetInt("zPosC_"+i);
-				pontuacaoPilotos[i] = posComPontos;
+				pontuacaoPilotos[i] = PlayerPrefs.GetInt("zPosC_"+i);
 			}
 
 			computarPontos = PlayerPrefs.GetInt("compPont");
@@ -481,8 +478,7 @@ public class ChampionshipNovo : MonoBehaviour {
 			else if(computarPontos == 2)
 			{
 				for(int i = 0; i < driverList.Length;i++){
-					int posC = PlayerPrefs.GetInt("zPosC_"+i); 
-					pontuacaoPilotos[i] = posC;
+					pontuacaoPilotos[i] = PlayerPrefs.GetInt("zPosC_"+i);
 				}
 			}
 			
@@ -499,8 +495,7 @@ public class ChampionshipNovo : MonoBehaviour {
 				
 
 			for(int i = 0; i < driverList.Length;i++){
-				int posComPontos = PlayerPrefs.GetInt("zPosC_"+i);
-				pontuacaoPilotos[i] = posComPontos;
+				pontuacaoPilotos[i] = PlayerPrefs.GetInt("zPosC_"+i);
 			}
 
 			computarPontos = PlayerPrefs.GetInt("compPont");
@@ -527,8 +522,7 @@ public class ChampionshipNovo : MonoBehaviour {
 				else if(computarPontos == 2)
 			{
 				for(int i = 0; i < driverList.Length;i++){
-					int posC = PlayerPrefs.GetInt("zPosC_"+i); 
-					pontuacaoPilotos[i] = posC;
+					pontuacaoPilotos[i] = PlayerPrefs.GetInt("zPosC_"+i);
 				}
 			}
 		}
@@ -939,8 +933,7 @@ public class ChampionshipNovo : MonoBehaviour {
 	
 	private int Compara(int valor1, int valor2)
 	{
-		int a = valor1.CompareTo(valor2);
-		return a;
+		return valor1.CompareTo(valor2);
 	}
 	
 	private void Set_Veiculo(string nVeiculo){

@@ -496,8 +496,7 @@ public class In_Game_GUI : MonoBehaviour
 								} else {
 										GUILayout.Label ("  0" + cont + "  -  " + drv.GetDriverName () + "   -   " + drv.GetTotalTimeString ());
 								}
-						int currentPosLocal = stat.GetCurrentCarPosition ();
-						if (currentPosLocal < 2)
+						if (stat.GetCurrentCarPosition () < 2)
 							passei = true;
 						} else if (guiAtual > 5 && guiAtual <= 7) {
 			if (cont > 9) {
@@ -505,8 +504,7 @@ public class In_Game_GUI : MonoBehaviour
 			} else {
 				GUILayout.Label ("  0" + cont + "  -  " + drv.GetDriverName () + "   -   " + drv.GetTotalTimeString ());
 			}
-			int currentPosLocal = stat.GetCurrentCarPosition ();
-			if (currentPosLocal < 2)
+			if (stat.GetCurrentCarPosition () < 2)
 				passei = true;
 		}
 		}

@@ -139,10 +139,8 @@ public class Menu_Novo_DORVENIX : MonoBehaviour
         tamTelaX = Screen.width;
         tamTelaY = Screen.height;
         rMainMenu = new Rect(tamTelaX * 0.1f, tamTelaY * 0.1f, tamTelaX * 0.3f, tamTelaY * 0.6f);
-        float a = tamTelaX * 0.14f;
-        float c = tamTelaX * 0.14f;
-        rButtonSizeX = (int)a;
-        rButtonSizeY = (int)c;
+        rButtonSizeX = (int)(tamTelaX * 0.14f);
+        rButtonSizeY = (int)(tamTelaX * 0.14f);
         logoDynamic.pixelInset = new Rect(-((tamTelaX * 0.13f)/2), -(tamTelaY * 0.75f), tamTelaX * 0.13f, tamTelaX * 0.13f);
         logoJogo.pixelInset = new Rect(tamTelaX * 0.67f, -(tamTelaY * 0.1f), tamTelaX * 0.19f, tamTelaX * 0.12f);
 
@@ -163,8 +161,7 @@ public class Menu_Novo_DORVENIX : MonoBehaviour
 
         Time.timeScale = 1;
         // Verifica se ja existe a variavel de sensibilidade de controle, se nao cria uma com a sensibilidade a = 0.85
-        float d = PlayerPrefs.GetFloat("sensi");
-        if (d < 0.1f)
+        if (PlayerPrefs.GetFloat("sensi") < 0.1f)
         {
             PlayerPrefs.SetFloat("sensi", 0.85f);
             PlayerPrefs.SetFloat("stSensit", 0.85f);

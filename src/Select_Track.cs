@@ -371,7 +371,6 @@ public class Select_Track : MonoBehaviour {
 			
 			PlayerPrefs.SetInt("isC", 1);
 			
-			string minT = "" +(((challengesList[atualChallenge].TempoSeg / 60) + challengesList[atualChallenge].TempoMin) * 60);			
 			
 			PlayerPrefs.SetString("sctl", loadedSettings.trackToRace);
             Application.LoadLevel("00_00_Loading");

@@ -37,8 +37,6 @@ public class z_To_Mph : MonoBehaviour {
 		int kphIn = 0;
 		int.TryParse(kph.text,out kphIn);
 
-		float aux = kphIn / 1.6f;
-
-		mph.text = ""+(int)aux;
+		mph.text = ""+(int)(kphIn / 1.6f);
 	}
 }
