@@ -153,10 +153,10 @@ public class Championship : MonoBehaviour {
 							// Computa resultados!!!
 						for(int i=0;i<driverList.Length;i++)
 						{
-							string vTemp=PlayerPrefs.GetString("zPos_"+(i)+string.Empty);
+							string pilotoNaPosicao=PlayerPrefs.GetString("zPos_"+(i)+string.Empty);
 							for(int y=0;y<driverList.Length;y++)
 							{
-								if(driverList[y]==vTemp)
+								if(driverList[y]==pilotoNaPosicao)
 								{
 									pontuacaoPilotos[y]-=(pontosCorrida[i]);	
 
@@ -404,10 +404,10 @@ public class Championship : MonoBehaviour {
 								// Computa resultados!!!
 							for(int i=0;i<driverList.Length;i++)
 							{
-								string vTemp=PlayerPrefs.GetString("zPos_"+(i)+string.Empty);
+								string pilotoNaPosicao=PlayerPrefs.GetString("zPos_"+(i)+string.Empty);
 								for(int y=0;y<driverList.Length;y++)
 								{
-									if(driverList[y]==vTemp)
+									if(driverList[y]==pilotoNaPosicao)
 									{
 										pontuacaoPilotos[y]-=(pontosCorrida[i]);	
 
@@ -470,10 +470,10 @@ public class Championship : MonoBehaviour {
 								// Computa resultados!!!
 							for(int i=0;i<driverList.Length;i++)
 							{
-								string vTemp=PlayerPrefs.GetString("zPos_"+(i)+string.Empty);
+								string pilotoNaPosicao=PlayerPrefs.GetString("zPos_"+(i)+string.Empty);
 								for(int y=0;y<driverList.Length;y++)
 								{
-									if(driverList[y]==vTemp)
+									if(driverList[y]==pilotoNaPosicao)
 									{
 										pontuacaoPilotos[y]-=(pontosCorrida[i]);	
 
@@ -515,7 +515,7 @@ public class Championship : MonoBehaviour {
 		
 		GUILayout.EndVertical();
 	}
-	void NovoCampeonato(int wWindowID)
+	void NovoCampeonato(int windowID)
 	{
 		GUILayout.BeginVertical();
 			GUILayout.Space(20);
@@ -965,7 +965,7 @@ public class Championship : MonoBehaviour {
 	
 	
 	
-	static System.Comparison<ListaPilotos> qt=
+	static System.Comparison<ListaPilotos> comparaPontos=
 		delegate (ListaPilotos c1, ListaPilotos c2)
 		{
 			

@@ -148,9 +148,9 @@ public class FuncoesGUI : MonoBehaviour {
 			if(tGear){
 				tGear.text = nomeMarchas[drivetrain.gear];
 				tSpeed.text = (drivetrain.velo*3.6f).ToString("000");
-				int gg = mRpm/1000;
+				int milharesRpm = mRpm/1000;
 				for(int j=0; j < rpmBarras.Length; j++){
-					if(j > gg){
+					if(j > milharesRpm){
 						rpmBarras[j].SetActive(false);
 					} else {
 						rpmBarras[j].SetActive(true);

@@ -448,16 +448,16 @@ public class In_Game_GUI : MonoBehaviour
 		}
 
 		}  else if (guiAtual == 7) {
-			int currentPosTres = stat.GetCurrentCarPosition ();
+			int currentPos = stat.GetCurrentCarPosition ();
 			GUI.skin.label.font = fontDriverList;
 			GUI.skin.label.fontSize = fontSizeListDrivers;
 			GUI.skin.label.normal.background = labelBackgroundDrivers;
 			
 			if (!stat.GetCurrentCarEndRace ()) {
-					if (currentPosTres == (totalCars - lastManDNF)) {
+					if (currentPos == (totalCars - lastManDNF)) {
 							GUI.contentColor = Color.red;
 					}
-					GUI.Label (new Rect (60, 55, 265, 25), "   Pos: " + currentPosTres + " of " + (totalCars - lastManDNF));
+					GUI.Label (new Rect (60, 55, 265, 25), "   Pos: " + currentPos + " of " + (totalCars - lastManDNF));
 					GUI.contentColor = Color.white;
 			}
 			

@@ -39,15 +39,15 @@ public class Ponteiro : MonoBehaviour
 		float percPonteiro = drivetrain.GetRPM() / 8200f;
 			
 		//calcula
-		float novaPosX = posMin + (posMax-posMin) * percPonteiro;
+		float novaPos = posMin + (posMax-posMin) * percPonteiro;
 		
 		//vai posicionando cada gameobject do ponteiro
 		if(qual == 0)
-			cuboPonteiro.transform.eulerAngles = new Vector3(novaPosX, cuboPonteiro.transform.eulerAngles.y, cuboPonteiro.transform.eulerAngles.z);
+			cuboPonteiro.transform.eulerAngles = new Vector3(novaPos, cuboPonteiro.transform.eulerAngles.y, cuboPonteiro.transform.eulerAngles.z);
 		else if(qual == 1)
-			cuboPonteiro.transform.eulerAngles = new Vector3(cuboPonteiro.transform.eulerAngles.x, novaPosX, cuboPonteiro.transform.eulerAngles.z);
+			cuboPonteiro.transform.eulerAngles = new Vector3(cuboPonteiro.transform.eulerAngles.x, novaPos, cuboPonteiro.transform.eulerAngles.z);
 		else if(qual == 2)
-			cuboPonteiro.transform.eulerAngles = new Vector3(cuboPonteiro.transform.eulerAngles.x, cuboPonteiro.transform.eulerAngles.y, novaPosX);
+			cuboPonteiro.transform.eulerAngles = new Vector3(cuboPonteiro.transform.eulerAngles.x, cuboPonteiro.transform.eulerAngles.y, novaPos);
 		
 	}//fim update
 	

@@ -59,7 +59,7 @@ public class Select_Track : MonoBehaviour {
 		public string TempoString = string.Empty;
 		public float EliminationTime = 15f;
 		public int FuelConsumption = 1;
-		public ListaChallenges (string lEventName, int lNumChallenge, string lTrack, int lNumOp, int lLaps, int lDif, int lTempoMin, float lTempoSeg, string lTempoString, float lEliminatioTime, float lTempoFloat, int lRaceType, int lFuelConsumption, bool lThreeWide) {
+		public ListaChallenges (string lEventName, int lNumChallenge, string lTrack, int lNumOp, int lLaps, int lDif, int lTempoMin, float lTempoSeg, string lTempoString, float lEliminationTime, float lTempoFloat, int lRaceType, int lFuelConsumption, bool lThreeWide) {
 			EventName = lEventName;
 			NumChallenge = lNumChallenge;
 			Track = lTrack;
@@ -70,7 +70,7 @@ public class Select_Track : MonoBehaviour {
 			TempoSeg = lTempoSeg;
 			TempoString = lTempoString;
 			TempoFloat = lTempoFloat;
-			EliminationTime = lEliminatioTime;
+			EliminationTime = lEliminationTime;
 			RaceType = lRaceType;
 			FuelConsumption = lFuelConsumption;
 			ThreeWide = lThreeWide;
