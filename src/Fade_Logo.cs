@@ -6,10 +6,6 @@ public class Fade_Logo : MonoBehaviour {
 	public GUITexture guiLogo;
 	public float lAlpha = 0.0f;
 	
-    public Fade_Logo() {
-        	
-    }
-
 	void Start () 
 	{
 	}

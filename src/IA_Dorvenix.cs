@@ -2,10 +2,6 @@ using UnityEngine;
 
 public class IA_Dorvenix : MonoBehaviour {
 
-    public IA_Dorvenix() {
-        	
-    }
-
     void Start() {
     
     }

@@ -19,8 +19,8 @@ public class LastManManager : MonoBehaviour {
 
 	void Posiciona_Carro(Transform car){
 		
-		car.transform.position = pos[atual].transform.position;
-		car.transform.rotation = pos[atual].transform.rotation;
+		car.position = pos[atual].transform.position;
+		car.rotation = pos[atual].transform.rotation;
 		atual++;
 		gameGUI.SendMessage ("LastMan", atual);
 

@@ -32,7 +32,7 @@ public class LigaInteriorUnityCar : MonoBehaviour {
 	void Update () {
 		if(souJogador && Input.GetKeyUp(KeyCode.Alpha3)){
 			for(int i = 0; i < objetos.Length; i++){
-				if(objetos[i].gameObject.name == "CameraRadar"){
+				if(objetos[i].name == "CameraRadar"){
 					objetos[i].SetActive(false);
 				}
 			}
