@@ -271,7 +271,7 @@ public class Menu_Novo_DORVENIX : MonoBehaviour
         }
         else if (wideState == 1)
         {
-            GUI.DrawTexture(new Rect(0, -5-(tamTelaY * 0.15f), tamTelaX, tamTelaY * 0.15f), wideImageTop);
+            GUI.DrawTexture(new Rect(0, -5-(tamTelaY * wideMaxPorc), tamTelaX, tamTelaY * 0.15f), wideImageTop);
             GUI.DrawTexture(new Rect(0, tamTelaY, tamTelaX, tamTelaY * 0.16f), wideImageDown);
             wideState = 2;
         }
@@ -282,21 +282,21 @@ public class Menu_Novo_DORVENIX : MonoBehaviour
                 currentTempoAtualWide = Time.time + wideSpeed;
                 atualWidePos += 2;
             }
-            if (atualWidePos < tamTelaY * 0.15f)
+            if (atualWidePos < tamTelaY * wideMaxPorc)
             {
-                GUI.DrawTexture(new Rect(0, (-5 - (tamTelaY * 0.15f)) + atualWidePos, tamTelaX, tamTelaY * 0.15f), wideImageTop);
+                GUI.DrawTexture(new Rect(0, (-5 - (tamTelaY * wideMaxPorc)) + atualWidePos, tamTelaX, tamTelaY * 0.15f), wideImageTop);
                 GUI.DrawTexture(new Rect(0, tamTelaY - atualWidePos, tamTelaX, tamTelaY * 0.16f), wideImageDown);
             }
             else
             {
                 wideState = 3;
-                GUI.DrawTexture(new Rect(0, (-5 - (tamTelaY * 0.15f)) + atualWidePos, tamTelaX, tamTelaY * 0.15f), wideImageTop);
+                GUI.DrawTexture(new Rect(0, (-5 - (tamTelaY * wideMaxPorc)) + atualWidePos, tamTelaX, tamTelaY * 0.15f), wideImageTop);
                 GUI.DrawTexture(new Rect(0, tamTelaY - atualWidePos, tamTelaX, tamTelaY * 0.16f), wideImageDown);
             }
         }
         else if (wideState == 3)
         {
-            GUI.DrawTexture(new Rect(0, (-7 - (tamTelaY * 0.15f)) + atualWidePos, tamTelaX, tamTelaY * 0.15f), wideImageTop);
+            GUI.DrawTexture(new Rect(0, (-7 - (tamTelaY * wideMaxPorc)) + atualWidePos, tamTelaX, tamTelaY * 0.15f), wideImageTop);
             GUI.DrawTexture(new Rect(0, tamTelaY - atualWidePos, tamTelaX, tamTelaY * 0.16f), wideImageDown);
         }
         // Menu Principal
